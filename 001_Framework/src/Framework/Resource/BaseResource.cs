@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using Lorvolin.Core.CoreException;
 
 namespace Framework.Resource
 {

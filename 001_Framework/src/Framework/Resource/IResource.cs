@@ -1,0 +1,8 @@
+namespace Framework.Resource {
+    /// <summary>
+    /// リソースのインターフェイスです。
+    /// </summary>
+    public interface IResource {
+        PropertyCollection Properties { get; }
+    }
+}

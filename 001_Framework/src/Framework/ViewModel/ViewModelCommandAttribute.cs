@@ -1,0 +1,40 @@
+using System;
+using System.Reflection;
+
+namespace Framework.ViewModel {
+    /// <summary>
+    /// ビューモデルコマンド属性を記述するクラスです。
+    /// </summary>
+    [AttributeUsage( AttributeTargets.Method, AllowMultiple = false, Inherited = false )]
+    public sealed class ViewModelCommandAttribute : Attribute {
+
+        /// <summary>
+        /// コマンド名
+        /// </summary>
+        private readonly string _name;
+
+        /// <summary>
+        /// コンストラクタです。
+        /// </summary>
+        /// <param name="name">コマンド名</param>
+        /// <exception cref="ViewModelException">
+        /// 指定された引数が無効です。
+        /// </exception>
+        public ViewModelCommandAttribute( string name ) {
+            if ( name == null || name.Length == 0 ) {
+                throw new ViewModelException( "'name' argument is invalid.", MethodBase.GetCurrentMethod(), new ArgumentException() );
+            }
+
+            this._name = name;
+        }
+
+        /// <summary>
+        /// コマンド名を取得します。
+        /// </summary>
+        public string Name {
+            get { return ( this._name ); }
+        }
+
+    }
+
+}
