@@ -67,7 +67,7 @@ namespace Framework
                         PropertyCollection sub = p.Value as PropertyCollection;
                         // When the sub-collection lacks subName, TryGetValue sets p to null, so
                         // the result is null rather than the parent property.
-                        if (sub != null) sub._props.TryGetValue(subName, out p);
+                        if (sub != null) sub._props.TryGetValue(subName, out p); else p = null;
                     }
                     return p;
                 }

@@ -11,6 +11,7 @@ namespace Framework.ViewModel {
     /// ViewModelPropertyAttribute and commands marked with ViewModelCommandAttribute. It raises
     /// change notices on the view's thread when the view implements ISynchronizeInvoke.
     /// </summary>
+    [TypeDescriptionProvider(typeof(ViewModelTypeDescriptionProvider))]
     public abstract class BaseViewModel : IDisposable, INotifyPropertyChanged, IViewModel {
         #region Inner data
         protected readonly Framework.View.IView _view;
