@@ -568,7 +568,7 @@ internal unsafe partial class Module1
 
     [DllImport("MSVCR90.dll", EntryPoint = "??2@YAPAXI@Z", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void* @new(uint p0);
+    public static extern void* @new(nuint p0);
 
     [DllImport("KERNEL32.dll", EntryPoint = "GetPrivateProfileStringW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [SuppressUnmanagedCodeSecurity]
@@ -692,7 +692,7 @@ internal unsafe partial class Module1
 
     [DllImport("USER32.dll", EntryPoint = "PostMessageW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern int PostMessageW(HWND__* p0, uint p1, uint p2, int p3);
+    public static extern int PostMessageW(HWND__* p0, uint p1, nuint p2, nint p3);
 
     [DllImport("MSVCR90.dll", EntryPoint = "memcpy", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
@@ -1778,7 +1778,7 @@ internal unsafe partial class Module1
             FreeLibrary(*(HINSTANCE__**)e);
         }
         *(void**)e = null;
-        *(void**)((byte*)e + 4) = null;
+        *(void**)((byte*)e + sizeof(void*)) = null;
     }
 
     /// <summary>
@@ -2791,14 +2791,14 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Converts with the ANSI code page into the 520-byte buffer at +4. The buffer is zeroed first,
+    /// Converts with the ANSI code page into the 520-byte buffer after the string pointer. The buffer is zeroed first,
     /// and each call overwrites the text a previous call returned.
     /// </summary>
     internal static sbyte* WCharStr2CharStrGet(WCharStr2CharStr* e)
     {
-        memset((byte*)e + 4, 0, 520u);
-        WideCharToMultiByte(0u, 0u, *(char**)e, -1, (sbyte*)((byte*)e + 4), 520, null, null);
-        sbyte* converted = (sbyte*)((byte*)e + 4);
+        memset((byte*)e + sizeof(char*), 0, 520u);
+        WideCharToMultiByte(0u, 0u, *(char**)e, -1, (sbyte*)((byte*)e + sizeof(char*)), 520, null, null);
+        sbyte* converted = (sbyte*)((byte*)e + sizeof(char*));
         return converted;
     }
 
@@ -3009,8 +3009,8 @@ internal unsafe partial class Module1
                         break;
                     case 'w':
                         index = index + 1;
-                        // The handle is parsed as a 32-bit number.
-                        parentWindowHandle = (HWND__*)uint.Parse(args[index]);
+                        // The handle is parsed as a pointer-sized number (64-bit handles fit).
+                        parentWindowHandle = (HWND__*)(nint)long.Parse(args[index]);
                         // The message defaults to 1147 only if -m appeared earlier. A later -m
                         // still overrides it.
                         if (notifyShowMessage == 0u)
@@ -3086,7 +3086,7 @@ internal unsafe partial class Module1
     internal static Lorvolin.DORTALOR.DORVORO.DORVOTIA.CStreamCreatorWrapper* StreamCreatorWrapperConstruct(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CStreamCreatorWrapper* e)
     {
         *(void**)e = null;
-        *(void**)((byte*)e + 4) = null;
+        *(void**)((byte*)e + sizeof(void*)) = null;
         return e;
     }
 
@@ -3117,7 +3117,7 @@ internal unsafe partial class Module1
     internal static Lorvolin.DORTALOR.DORVORO.DORVOTIA.CContStreamPlayerWrapper* ContStreamPlayerWrapperConstruct(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CContStreamPlayerWrapper* e)
     {
         *(void**)e = null;
-        *(void**)((byte*)e + 4) = null;
+        *(void**)((byte*)e + sizeof(void*)) = null;
         return e;
     }
 
@@ -3130,7 +3130,7 @@ internal unsafe partial class Module1
     internal static Lorvolin.DORTALOR.DORVORO.DORVOTIA.CStreamInfoReaderWrapper* StreamInfoReaderWrapperConstruct(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CStreamInfoReaderWrapper* e)
     {
         *(void**)e = null;
-        *(void**)((byte*)e + 4) = null;
+        *(void**)((byte*)e + sizeof(void*)) = null;
         return e;
     }
 

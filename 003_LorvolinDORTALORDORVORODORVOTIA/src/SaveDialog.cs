@@ -41,7 +41,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 			///  List of information of the stream included in the content input
 			unsafe public _SCStrmInfo *contStrmList;
 			///  The information about the first scene in scene input
-			public Scene firstScene;
+			public SceneCutEditor.Scene firstScene;
 			///  Folder that is designated to save the edited content
 			public string presetOutputFolder;
 			///  Folder that is saved the edited content
@@ -315,7 +315,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 					return;
 
 				// Delete the created file
-				Module1.DeleteContElementFile(*(int *)contentInfoWriterWrapper);
+				Module1.DeleteContElementFile((IContentInfoBase*)*(void**)contentInfoWriterWrapper);
 				// Delete the created .mtv file
 				mtvFileName = Path.ChangeExtension(outputFileName, ".mtv");
 				if (System.IO.File.Exists(mtvFileName)) {

@@ -14,10 +14,6 @@ using Lorvolin.DORTALOR.DORVORO.IFRD.Win32API;
 using Lorvolin.DORTALOR.DesignBase.MakerPrivateCalibration;
 using Lorvolin.DORTALOR.DesignBase.HMSOCIIS;
 
-using ContentInformation = Lorvolin.DORTALOR.DORVORO.PCL.ContentInformation.ContentInformation;
-using ExFlowLayoutPanel = Lorvolin.DORTALOR.DORVORO.PCL.ControlLibrary.ExFlowLayoutPanel;
-using ExButton = Lorvolin.DORTALOR.DORVORO.PCL.ControlLibrary.ExButton;
-using ExForm = Lorvolin.DORTALOR.DORVORO.PCL.ControlLibrary.ExForm;
 using System.Runtime.InteropServices.ComTypes;
 
 

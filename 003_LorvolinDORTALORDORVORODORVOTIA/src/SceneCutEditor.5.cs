@@ -28,7 +28,7 @@ using Lorvolin.Core.Threading;
 
 namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 {
-    public partial class SceneCutEditor : ExForm
+    public unsafe partial class SceneCutEditor : ExForm
     {
         // ===============================================================================
         /// <summary>

@@ -449,7 +449,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                     if (sceneIndex < 0 || sceneIndex != playList[i].sceneNo) {
                         sceneIndex++;
                     }
-                    ((_SCStrmInfo*)((long)contStrmList + i * 24))->objSceneCutList = *(int*)sceneList[sceneIndex].contentInfoReaderWrapper;
+                    ((_SCStrmInfo*)((long)contStrmList + i * 24))->objSceneCutList = *(void**)sceneList[sceneIndex].contentInfoReaderWrapper;
                     ((_SCStrmInfo*)((long)contStrmList + i * 24))->begin = playList[i].startTime;
                     ((_SCStrmInfo*)((long)contStrmList + i * 24))->end = playList[i].endTime;
                 }

@@ -194,7 +194,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                 /// <summary>
                 /// vó
                 /// </summary>
-                NotSelected = 0,
+                NotSelected = 0, None = NotSelected,
                 /// <summary>
                 /// Ši+]
                 /// </summary>
