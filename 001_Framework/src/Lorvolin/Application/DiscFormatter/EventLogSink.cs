@@ -1,4 +1,5 @@
 using Lorvolin.Core.EventLog;
+using MethodInfo = Lorvolin.Core.EventLog.MethodInfo;
 using System.Reflection;
 
 namespace Lorvolin.Application.DiscFormatter
