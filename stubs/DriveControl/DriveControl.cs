@@ -228,7 +228,7 @@ namespace Lorvolin.Core.DriveControl
                 return null;
             }
 
-            /// <summary>Replaces the key's line, or appends one; null removes it.</summary>
+            /// <summary>Replaces the key's line, or appends one (not when empty); null removes it.</summary>
             public void Set(string key, string value)
             {
                 int index = _lines.FindIndex(l => l.IndexOf('=') > 0 && !l.TrimStart().StartsWith("#")
@@ -238,7 +238,7 @@ namespace Lorvolin.Core.DriveControl
                     if (index >= 0) { _lines.RemoveAt(index); }
                 }
                 else if (index >= 0) { _lines[index] = key + "=" + value; }
-                else { _lines.Add(key + "=" + value); }
+                else if (value.Length > 0) { _lines.Add(key + "=" + value); }
             }
 
             public void Save()

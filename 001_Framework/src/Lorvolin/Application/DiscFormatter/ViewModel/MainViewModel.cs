@@ -286,14 +286,14 @@ namespace Lorvolin.Application.DiscFormatter.ViewModel
                     _view.ShowMessageBox(string.Format(message, error.Message), null, MessageBoxButton.OK, MessageBoxIcon.Error, MessageBoxResult.OK);
                 }
                 Update(null);
+                if ((Program.StartupFlag & StartupFlags.CloseWindow) != 0)
+                {
+                    _view.Close();
+                }
             }
             finally
             {
                 _formatDone.Set();
-            }
-            if ((Program.StartupFlag & StartupFlags.CloseWindow) != 0)
-            {
-                _view.Close();
             }
         }
 
