@@ -22,9 +22,18 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
         private static Dictionary<string, string> texts;
         private static string applicationName;
 
-        /// <summary>Folder of the exe (where ResTools.txt is shipped).</summary>
-        public static string TextFilePath =>
-            Path.Combine(Path.GetDirectoryName(typeof(ResTools).Assembly.Location) ?? ".", FileName);
+        /// <summary>ResTools.txt in the exe's folder (its original folder even when shadow-copied).</summary>
+        public static string TextFilePath
+        {
+            get
+            {
+                string folder;
+                try { folder = Path.GetDirectoryName(new Uri(typeof(ResTools).Assembly.CodeBase).LocalPath); }
+                catch (Exception ex) when (ex is UriFormatException || ex is NotSupportedException || ex is ArgumentException)
+                { folder = AppDomain.CurrentDomain.BaseDirectory; }
+                return Path.Combine(folder, FileName);
+            }
+        }
 
         private static Dictionary<string, string> Texts
         {
