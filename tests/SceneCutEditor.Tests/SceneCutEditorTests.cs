@@ -103,7 +103,7 @@ public class StartTests
 public class FormTests
 {
     private static IEnumerable<FieldInfo> ControlFields() =>
-        typeof(SceneCutEditor).GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+        typeof(SceneCutEditor).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
             .Where(f => typeof(Control).IsAssignableFrom(f.FieldType));
 
     [Fact]
@@ -132,7 +132,12 @@ public class FormTests
             foreach (var button in fields.Where(f => typeof(ExButtonControl).IsAssignableFrom(f.FieldType)))
                 Assert.True(((ExButtonControl)button.GetValue(editor)).ExButtonImageList?.Images.Count >= 3, button.Name + " has no images");
             Assert.True(editor.AllowDrop);
+            var common = new System.Resources.ResourceManager("Lorvolin.DORTALOR.DORVORO.DORVOTIA.SceneCutEditorCommon", typeof(SceneCutEditor).Assembly);
+            Assert.IsType<Color>(common.GetObject("GUITextColor"));
+            Assert.Equal((Color)common.GetObject("ThumbnailAreaBackColor"), ((Control)get("thumbnailAreaCenterExFlowLayoutPanel")).BackColor);
         }
+        using (var save = new SaveDialog())
+            Assert.True(save.Controls.Count > 0);
     }
 }
 
@@ -244,6 +249,8 @@ public class NativeStandInTests
     public void TextsComeFromResToolsTxtBesideTheExe()
     {
         Assert.Equal(Path.GetDirectoryName(typeof(ResTools).Assembly.Location), Path.GetDirectoryName(ResTools.TextFilePath));
+        Assert.True(File.Exists(ResTools.TextFilePath));
+        Assert.NotEqual("IDS_ERR_NOTMDL", ResTools.GetTextResource("IDS_ERR_NOTMDL"));
         Assert.Equal("IDS_NO_SUCH_TEXT", ResTools.GetTextResource("IDS_NO_SUCH_TEXT"));
         string file = Path.GetTempFileName();
         File.WriteAllText(file, "# comment\nIDS_A=Line {0}\\nnext\n\nIDS_B = x=y\n", new System.Text.UTF8Encoding(false));
