@@ -81,6 +81,10 @@ public partial class NativePathHolder : IEntryCollection, System.IDisposable {
             Module1.mo(pathBuffer);
             pathBuffer = null;
         }
+        if (entryPointer != null) {
+            Module1.delete(entryPointer);
+            entryPointer = null;
+        }
     }
     /// <summary>
     /// The getter treats a zero result from Module1.os on pathBuffer as no name and returns null

@@ -9,41 +9,6 @@ internal unsafe partial class Module1
     /// <summary>HRESULT E_NOTIMPL: what the media-engine entry points return until one is wired.</summary>
     internal const int E_NOTIMPL = unchecked((int)0x80004001);
 
-    // ---- 002_part's NativePathHolder buffer: allocate, free (mo), length (os), copy (a) ----
-
-    /// <summary>A zeroed buffer of n UTF-16 chars, freed by mo.</summary>
-    internal static char* AllocPathBuffer(int n)
-    {
-        char* buffer = (char*)Marshal.AllocHGlobal(n * sizeof(char));
-        for (int i = 0; i < n; i++) buffer[i] = '\0';
-        return buffer;
-    }
-
-    internal static void mo(char* buffer)
-    {
-        if (buffer != null) Marshal.FreeHGlobal((IntPtr)buffer);
-    }
-
-    /// <summary>Length of a UTF-16 string (wcslen); 0 for null.</summary>
-    internal static uint os(char* s)
-    {
-        if (s == null) return 0u;
-        uint n = 0u;
-        while (s[n] != '\0') n++;
-        return n;
-    }
-
-    /// <summary>Copies src into dst of n chars, cut to n-1 chars, always terminated; 0 ok, 22 (EINVAL) on bad arguments.</summary>
-    internal static int a(char* dst, uint n, char* src)
-    {
-        if (dst == null || n == 0u) return 22;
-        uint i = 0u;
-        if (src != null)
-            for (; i + 1u < n && src[i] != '\0'; i++) dst[i] = src[i];
-        dst[i] = '\0';
-        return 0;
-    }
-
     // ---- Media engine (its loader is absent from the tree) ----
 
     /// <summary>Grabs the frame at t100ns as an HBITMAP of w x h; 0 ok. The caller DeleteObjects it.</summary>

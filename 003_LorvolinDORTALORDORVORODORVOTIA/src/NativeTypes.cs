@@ -52,9 +52,6 @@ public unsafe struct CDllLoader { public HINSTANCE__* module; public void* entry
 /// <summary>UTF-16 to ANSI converter: the source pointer, then a 520-byte buffer.</summary>
 public unsafe struct WCharStr2CharStr { public char* source; public fixed sbyte buffer[520]; }
 
-/// <summary>Entry of 002_part's NativePathHolder; opaque.</summary>
-public struct NativeEntry { }
-
 namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 {
     /// <summary>Player of a joined play list: its loader, then the player interface.</summary>

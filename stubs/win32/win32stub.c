@@ -117,3 +117,13 @@ int DeleteFileW(const uint16_t *path)
     free(name);
     return ok;
 }
+
+/* msvcr90 wcslen on Windows' 2-byte wchar_t (named apart from the C library's, mapped by
+   <dllentry>). */
+size_t msvcr90_wcslen(const uint16_t *text)
+{
+    size_t n = 0;
+    while (text[n] != 0)
+        n++;
+    return n;
+}
