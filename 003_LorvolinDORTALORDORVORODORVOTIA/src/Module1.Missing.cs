@@ -9,25 +9,64 @@ internal unsafe partial class Module1
     /// <summary>HRESULT E_NOTIMPL: what the media-engine entry points return until one is wired.</summary>
     internal const int E_NOTIMPL = unchecked((int)0x80004001);
 
-    // ---- Media engine (its loader is absent from the tree) ----
+    // ---- Media engine: the stand-in (stubs/MediaEngine). A wrapper's interface pointer is a
+    // GCHandle to the engine object: one MediaEngine.Scene serves as both the content-info and the
+    // stream-info reader of a scene, a MediaEngine.Player as the player. ----
 
-    /// <summary>Grabs the frame at t100ns as an HBITMAP of w x h; 0 ok. The caller DeleteObjects it.</summary>
+    /// <summary>HRESULT E_POINTER: a wrapper whose engine object is not there.</summary>
+    internal const int E_POINTER = unchecked((int)0x80004003);
+
+    /// <summary>A new handle to an engine object, kept as a wrapper's interface pointer.</summary>
+    internal static void* EngineHandle(object engineObject) => (void*)GCHandle.ToIntPtr(GCHandle.Alloc(engineObject));
+
+    /// <summary>The engine object behind a wrapper's interface pointer; null for none.</summary>
+    internal static object EngineObject(void* handle) => handle == null ? null : GCHandle.FromIntPtr((IntPtr)handle).Target;
+
+    internal static void FreeEngineHandle(ref void* handle)
+    {
+        if (handle != null) GCHandle.FromIntPtr((IntPtr)handle).Free();
+        handle = null;
+    }
+
+    /// <summary>Opens a scene of a recording: its content-info and stream-info readers.</summary>
+    internal static void OpenScene(MediaEngine.Scene scene, ref CContentInfoReaderWrapper* content, ref CStreamInfoReaderWrapper* stream)
+    {
+        content = ContentInfoReaderWrapperConstruct((CContentInfoReaderWrapper*)@new((nuint)sizeof(CContentInfoReaderWrapper)));
+        content->reader = EngineHandle(scene);
+        stream = StreamInfoReaderWrapperConstruct((CStreamInfoReaderWrapper*)@new((nuint)sizeof(CStreamInfoReaderWrapper)));
+        stream->reader = EngineHandle(scene);
+    }
+
+    /// <summary>Creates the player; it shows its frames in window.</summary>
+    internal static CContStreamPlayerWrapper* CreateContStreamPlayer(System.Windows.Forms.Control window)
+    {
+        CContStreamPlayerWrapper* e = ContStreamPlayerWrapperConstruct((CContStreamPlayerWrapper*)@new((nuint)sizeof(CContStreamPlayerWrapper)));
+        e->player = EngineHandle(new MediaEngine.Player(window));
+        return e;
+    }
+
+    /// <summary>Grabs the frame at t100ns (a time of the scene's stream; set to the frame's own time)
+    /// as an HBITMAP of w x h; 0 ok. The caller DeleteObjects it.</summary>
     internal static int GetFrameBitmap(CStreamInfoReaderWrapper* reader, ref long t100ns, uint w, uint h, ref HBITMAP__* bitmap)
     {
-        // media engine: wired in the loading step
         bitmap = null;
-        return E_NOTIMPL;
+        if (reader == null || !(EngineObject(reader->reader) is MediaEngine.Scene scene)) return E_POINTER;
+        using (System.Drawing.Bitmap frame = scene.GetFrameBitmap(ref t100ns, (int)w, (int)h))
+            bitmap = (HBITMAP__*)frame.GetHbitmap();
+        return 0;
     }
 
     /// <summary>Same as GetFrameBitmap (the in/out picture's grab).</summary>
     internal static int jkg(CStreamInfoReaderWrapper* reader, ref long t100ns, uint w, uint h, ref HBITMAP__* bitmap) =>
         GetFrameBitmap(reader, ref t100ns, w, h, ref bitmap);
 
-    /// <summary>Real (recorded) file name of the content's index-th stream; null when unknown.</summary>
+    /// <summary>Real (recorded) file of a scene's content: index 0 is the scene's own file, the next
+    /// ones those of the scenes after it; null when unknown.</summary>
     internal static string GetRealFileName(CContentInfoReaderWrapper* reader, uint index)
     {
-        // media engine: wired in the loading step
-        return null;
+        if (reader == null || !(EngineObject(reader->reader) is MediaEngine.Scene scene)) return null;
+        int i = scene.Index + (int)index;
+        return i < scene.Owner.Scenes.Count ? scene.Owner.GetRealFileName(i) : null;
     }
 
     /// <summary>Tears the writer down and deletes it (flags bit 0), as its deleting destructor.</summary>
@@ -36,28 +75,33 @@ internal unsafe partial class Module1
 
     internal static int EnumContRealFile(IContentInfoBase* info, delegate*<char*, uint, _CI_REALSTREAM_LINK_ELEMENT_GET*, _CI_RELATIONALFILE_LINK_ELEMENT_GET*, void*, int> callback, void* userData)
     {
-        // media engine: wired in the loading step
+        // media engine: wired by the saving step
         return E_NOTIMPL;
     }
 
     internal static int EnumContRelationalFile(IContentInfoBase* info, delegate*<char*, uint, _CI_REALSTREAM_LINK_ELEMENT_GET*, _CI_RELATIONALFILE_LINK_ELEMENT_GET*, void*, int> callback, void* userData)
     {
-        // media engine: wired in the loading step
+        // media engine: wired by the saving step
         return E_NOTIMPL;
     }
 
-    /// <summary>Creates the stream-info reader of class guid into e; 0 ok.</summary>
+    /// <summary>Creates the stream-info reader of class guid into e; 0 ok. Unreached: the stand-in's
+    /// readers are opened per scene by OpenScene.</summary>
     internal static int jjn(CStreamInfoReaderWrapper* e, _GUID guid)
     {
-        // media engine: wired in the loading step
         return E_NOTIMPL;
     }
 
-    /// <summary>Teardowns: release the engine objects a wrapper holds (none until the engine is wired).</summary>
-    internal static void jjc(CContentInfoWriterWrapper* e) { /* media engine: wired in the loading step */ e->writer = null; }
-    internal static void jmt(CContStreamPlayerWrapper* e) { /* media engine: wired in the loading step */ e->player = null; e->loader = null; }
-    internal static void jku(CContentInfoReaderWrapper* e) { /* media engine: wired in the loading step */ e->reader = null; }
-    internal static void jkw(CStreamInfoReaderWrapper* e) { /* media engine: wired in the loading step */ e->reader = null; e->loader = null; }
+    /// <summary>Teardowns: release the engine objects a wrapper holds.</summary>
+    internal static void jjc(CContentInfoWriterWrapper* e) { /* media engine: wired by the saving step */ e->writer = null; }
+    internal static void jmt(CContStreamPlayerWrapper* e)
+    {
+        (EngineObject(e->player) as IDisposable)?.Dispose();
+        FreeEngineHandle(ref e->player);
+        e->loader = null;
+    }
+    internal static void jku(CContentInfoReaderWrapper* e) => FreeEngineHandle(ref e->reader);
+    internal static void jkw(CStreamInfoReaderWrapper* e) { FreeEngineHandle(ref e->reader); e->loader = null; }
 
     // ---- C runtime start-up (unreached by the application) ----
 

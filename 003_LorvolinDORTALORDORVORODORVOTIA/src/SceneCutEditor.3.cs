@@ -826,7 +826,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                     if (iisInfoList[i].outPoint <= iisInfoList[i].inPoint)
                     {
                         iisInfoList.RemoveAt(i);
-                        i--;
+                        i -= 2;
                         if (i < -1)
                         {
                             i = -1;
@@ -1014,15 +1014,18 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
         }
 
         /// <summary>
-        /// All key events are marked handled here, so keystrokes reach no default form handling.
+        /// All key events are marked handled here, so keystrokes reach no default form handling;
+        /// only the Shift state is kept, for adding to the thumbnail selection.
         /// </summary>
         protected override void OnKeyDown(KeyEventArgs ke)
         {
+            isShiftKeyDown = ke.Shift;
             ke.Handled = true;
         }
 
         protected override void OnKeyUp(KeyEventArgs ke)
         {
+            isShiftKeyDown = ke.Shift;
             ke.Handled = true;
         }
 

@@ -896,7 +896,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
           int imgWidth = scene.imageWidth;
           int imgHeight = scene.imageHeight;
 
-          TimeSpan tmpTime = time - scene.startTime_Video;
+          TimeSpan tmpTime = time - scene.startTime_Video + scene.startTime_Scene;
           time = tmpTime;
           long timeNum = time.Ticks;
           rslt = Module1.jkg(scene.streamInfoReaderWrapper, ref timeNum, (uint)imgWidth, (uint)imgHeight, ref hBitmap);

@@ -239,7 +239,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                             errId = "IDS_EDT_ERR_TOO_MANY_SAVED_RANGE_SAVE";
                         else
                             errId = "IDS_EDT_ERR_TOO_MANY_SAVED_RANGE_DELETE";
-                        ResTools.ShowErrorMessage1(this, false, errId, "SCE8022", NumMaxScenes);
+                        ResTools.ShowErrorMessage1(this, false, errId, "SCE8022", NumMaxSavedRange);
                         return;
                     }
                 }
@@ -648,7 +648,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                     IntPtr tmpImage = (IntPtr)hBitmap;
                     clip.firstFrameImage = System.Drawing.Image.FromHbitmap(tmpImage);
 
-                    Bitmap bitmap = new Bitmap(clip.thumbnailPanel.pictureBox.Width, clip.thumbnailPanel.pictureBox.Height, PixelFormat.Format24bppRgb);
+                    Bitmap bitmap = new Bitmap(clip.thumbnailPanel.pictureBox.Width, clip.thumbnailPanel.pictureBox.Height, PixelFormat.Format32bppRgb); // Mono shows 24bpp as black
                     if (bitmap == null) {
                         ResTools.ShowErrorMessage0(this, true, "IDS_SCAPD_ERR_THB", string.Format("SCE8878 time={0}", first));
                         return false;
@@ -671,11 +671,11 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                     hBitmap = null;
 
                     // Asks for the last frame, one frame before the clip's end, snapped to a
-                    // frame.
-                    TimeSpan subframeGap = clip.startTime_Scene + clip.duration - scene.timeOfOneFrame;
+                    // frame: its time on the video, and for the grab its time in the stream.
+                    TimeSpan subframeGap = clip.startTime_Video + clip.duration - scene.timeOfOneFrame;
                     clip.lastFrameTime_Video = ReviseTimeToFrame(subframeGap);
 
-                    long last = clip.lastFrameTime_Video.Ticks;
+                    long last = (clip.lastFrameTime_Video - clip.startTime_Video + clip.startTime_Scene).Ticks;
                     int rslt = Module1.GetFrameBitmap(scene.streamInfoReaderWrapper, ref last, (uint)width, (uint)height, ref hBitmap);
                     if (rslt != 0 || hBitmap == null) {
                         ResTools.ShowErrorMessage0(this, true, "IDS_SCAPD_ERR_THB", string.Format("SCE8924 time={0}", last));

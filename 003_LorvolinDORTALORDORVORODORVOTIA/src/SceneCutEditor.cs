@@ -447,10 +447,10 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
             // In and out point tooltips reuse the shared player texts with the point name and ": "
             // put in front.
             this.sceneCutEditorToolTip.SetToolTip(this.inBackSkipButton, ResTools.GetTextResource("IDS_WORD_IN_POINT") + ": " + ResTools.GetTextResource("IDS_PLAYER_SOME_PREV"));
-            this.sceneCutEditorToolTip.SetToolTip(this.inPrevFrameButton, ResTools.GetTextResource("IDS_WORD_IN_POINT") + ": " + ResTools.GetTextResource("IDS_PLAYER_FRAME_PREV"));
+            this.sceneCutEditorToolTip.SetToolTip(this.inForwardSkipButton, ResTools.GetTextResource("IDS_WORD_IN_POINT") + ": " + ResTools.GetTextResource("IDS_PLAYER_SOME_NEXT"));
             if (EditFrameUnit <= (int)VideoClip.Unit.OneFrame)
             {
-                this.sceneCutEditorToolTip.SetToolTip(this.inForwardSkipButton, ResTools.GetTextResource("IDS_WORD_IN_POINT") + ": " + ResTools.GetTextResource("IDS_PLAYER_SOME_NEXT"));
+                this.sceneCutEditorToolTip.SetToolTip(this.inPrevFrameButton, ResTools.GetTextResource("IDS_WORD_IN_POINT") + ": " + ResTools.GetTextResource("IDS_PLAYER_FRAME_PREV"));
                 this.sceneCutEditorToolTip.SetToolTip(this.inNextFrameButton, ResTools.GetTextResource("IDS_WORD_IN_POINT") + ": " + ResTools.GetTextResource("IDS_PLAYER_FRAME_NEXT"));
             }
 

@@ -16,7 +16,8 @@ public class WinFormsCollection { }
 [Collection("WinForms")]
 public class StartTests
 {
-    /// <summary>Runs Module1.main; when the editor shows up, records it and closes every open form.</summary>
+    /// <summary>Runs Module1.main; when the editor shows up, records it and closes the open forms, top
+    /// one first (the message box of an input that cannot be read, then the editor).</summary>
     private static (int result, SceneCutEditor editor) RunMain(params string[] args)
     {
         SceneCutEditor seen = null;
@@ -24,8 +25,7 @@ public class StartTests
         {
             var forms = Application.OpenForms.Cast<Form>().ToList();
             if (seen == null) seen = forms.OfType<SceneCutEditor>().FirstOrDefault();
-            if (seen != null)
-                for (int i = forms.Count - 1; i >= 0; i--) forms[i].Close();
+            if (seen != null && forms.Count > 0) forms[forms.Count - 1].Close();
         };
         Application.Idle += idle;
         try { return (Module1.main(args), seen); }
