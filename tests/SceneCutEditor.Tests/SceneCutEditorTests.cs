@@ -16,16 +16,18 @@ public class WinFormsCollection { }
 [Collection("WinForms")]
 public class StartTests
 {
-    /// <summary>Runs Module1.main; when the editor shows up, records it and closes the open forms, top
-    /// one first (the message box of an input that cannot be read, then the editor).</summary>
+    /// <summary>Runs Module1.main; when the editor shows up, records it and closes it. A message box
+    /// (an input that cannot be read) is closed instead, and the editor then closes itself.</summary>
     private static (int result, SceneCutEditor editor) RunMain(params string[] args)
     {
         SceneCutEditor seen = null;
+        bool boxShown = false;
         EventHandler idle = (s, e) =>
         {
             var forms = Application.OpenForms.Cast<Form>().ToList();
             if (seen == null) seen = forms.OfType<SceneCutEditor>().FirstOrDefault();
-            if (seen != null && forms.Count > 0) forms[forms.Count - 1].Close();
+            foreach (Form box in forms.Where(f => !(f is SceneCutEditor))) { boxShown = true; box.Close(); }
+            if (seen != null && !boxShown) seen.Close();
         };
         Application.Idle += idle;
         try { return (Module1.main(args), seen); }
