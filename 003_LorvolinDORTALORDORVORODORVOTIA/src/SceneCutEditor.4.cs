@@ -702,8 +702,10 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
       // 一致する区間を見つけたら、その時点で返却する
       for (i = 0; i < playList.Count; i++)
       {
+        // The entries hold stream times: the time is taken into the stream of this entry's scene.
+        long streamTime = time - sceneList[playList[i].sceneNo].startTime_Video.Ticks + sceneList[playList[i].sceneNo].startTime_Scene.Ticks;
         // 探す時刻が、始端点より前の場合
-        if (time < playList[i].startTime)
+        if (streamTime < playList[i].startTime)
         {
           // A time in a gap before interval i is moved to the start of that interval on the joined
           // timeline.
@@ -711,11 +713,11 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
         }
 
         // 一致する区間を見つけた場合
-        if ((playList[i].startTime <= time) && (time < playList[i].endTime))
+        if ((playList[i].startTime <= streamTime) && (streamTime < playList[i].endTime))
         {
           // Offset = total length of the intervals before this one + distance into this one.
           // Example: intervals [0,10) and [20,30) with time 25 give 10 + 5 = 15.
-          return listedTime + (time - playList[i].startTime);
+          return listedTime + (streamTime - playList[i].startTime);
         }
 
         // 見つからなかった区間の長さを加算して次の区間を探しにいく

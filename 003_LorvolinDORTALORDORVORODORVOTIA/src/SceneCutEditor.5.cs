@@ -873,9 +873,8 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 
             while( true ) {
                 iRet = ContStreamPlayer_Seek( contStreamPlayerWrapper, time.Ticks );
-                // iTryCount starts at 0 and this test needs it below 0, so this loop always makes
-                // exactly one seek call.
-                if( ( iRet == 1 ) && ( iTryCount < 0 ) ) {
+                // A return of 1 is retried up to 10 more times, 100 ms apart, as in Play.
+                if( ( iRet == 1 ) && ( iTryCount < 10 ) ) {
                     iTryCount++;
                     Thread.Sleep( 100 );
                     continue;
@@ -950,8 +949,9 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                 // prepared again and sought back to the current seek time before playing.
                 if( this.curPlayList != this.allPlayList ) {
                     this.curPlayList = this.allPlayList;
-                    // If preparing fails, the method returns with the play button still disabled.
+                    // If preparing fails, the method returns with the play button enabled again.
                     if( PrepareForPlay( ref this.curPlayList, 0 ) == false ) {
+                        this.playButton.Enabled = true;
                         return;
                     }
                     TimeSpan stime = this.CurTimeSeek;
@@ -967,6 +967,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                         string.Format( "SCE{0}", "7002" )
                         );
                     this.lastStatus = 1;
+                    this.playButton.Enabled = true;
                 }
                 else {
                     // 再生を開始して再生用タイマーを開始する
@@ -1079,10 +1080,11 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                 // listNo indexes curPlayList, so the list handed to the player must be the same
                 // one as curPlayList; replacing curPlayList while the timer runs would map the PTS
                 // onto the wrong scene.
-                TimeSpan playTimeFix = new TimeSpan( this.curPlayList[listNo].startTime );
+                TimeSpan playTimeFix = new TimeSpan( this.curPlayList[listNo].startTime ) - this.sceneList[curPlayList[listNo].sceneNo].startTime_Scene;
                 // The video position is the scene's start in the whole video, plus the play
-                // entry's offset inside that scene, plus the PTS reported within that entry. For
-                // example, a scene start of 10 s, an entry start of 2 s and a PTS of 0.5 s give
+                // entry's offset inside that scene (its stream start minus the scene's), plus the PTS
+                // reported within that entry. For example, a scene start of 10 s, an entry offset of
+                // 2 s and a PTS of 0.5 s give
                 // 12.5 s.
                 TimeSpan playingPosTime = this.sceneList[curPlayList[listNo].sceneNo].startTime_Video +
                                                 playTimeFix + framePtsTime;
@@ -1201,6 +1203,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                         string.Format( "SCE{0}", "7426" )
                         );
                     this.lastStatus = 1;
+                    this.previewButton.Enabled = true;
                 }
                 else {
                     // 再生を開始して再生用タイマーを開始する

@@ -56,7 +56,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 
         /// <summary>
         /// Sets up what does not depend on the input: empty scene, clip and play lists, the player
-        /// (shown in playViewPictureBox), an empty play-quality table, the bar's brushes and the
+        /// (shown in playViewPictureBox), the play-quality table (PowerCheck.ini), the bar's brushes and the
         /// thumbnail backgrounds, the time separators, and whether OK/NG ranges are used (not with -i).
         /// </summary>
         private void InitializeMemberParameter()
@@ -73,6 +73,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 
             contStreamPlayerWrapper = Module1.CreateContStreamPlayer(playViewPictureBox);
             playQuality = Module1.CPowerCheckIniConstruct((CPowerCheckIni*)Module1.@new((nuint)sizeof(CPowerCheckIni)));
+            Module1.CPowerCheckIniRead(playQuality, Path.Combine(Path.GetDirectoryName(typeof(Module1).Assembly.Location), Module1.PowerCheckIniName));
 
             seekButtonWidth = seekButton.Width;
             halfSeekButuonWidth = seekButtonWidth / 2;
@@ -331,71 +332,6 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
         private int CreatePlaylistContFile(string path, List<PlayTime> playList)
         {
             // media engine: wired by the saving step
-            return E_NOTIMPL;
-        }
-
-        // ---- Playing ----
-
-        private bool PrepareForPlay(ref List<PlayTime> playList, uint type)
-        {
-            long shortest = 0;
-            return PrepareForPlay(ref playList, type, ref shortest);
-        }
-
-        /// <summary>
-        /// Hands a play list to the player, building it first when null (type 0 the whole input, 1
-        /// the edited result); shortest100ns gets the length of its shortest entry when shorter.
-        /// False without a player or an entry.
-        /// </summary>
-        private bool PrepareForPlay(ref List<PlayTime> playList, uint type, ref long shortest100ns)
-        {
-            if (playList == null) playList = CreatePlayList(type);
-            MediaEngine.Player player = contStreamPlayerWrapper == null ? null : Module1.EngineObject(contStreamPlayerWrapper->player) as MediaEngine.Player;
-            if (player == null || playList == null || playList.Count == 0) return false;
-            List<MediaEngine.PlayRange> ranges = new List<MediaEngine.PlayRange>();
-            foreach (PlayTime playTime in playList)
-            {
-                MediaEngine.Scene scene = (MediaEngine.Scene)Module1.EngineObject(sceneList[playTime.sceneNo].streamInfoReaderWrapper->reader);
-                ranges.Add(new MediaEngine.PlayRange(scene, playTime.startTime, playTime.endTime));
-                shortest100ns = Math.Min(shortest100ns, playTime.endTime - playTime.startTime);
-            }
-            player.SetPlayList(ranges);
-            return true;
-        }
-
-        private void SetPlayWindowPos()
-        {
-            // media engine: wired by the playing step
-        }
-
-        private int ContStreamPlayer_Play(CContStreamPlayerWrapper* player)
-        {
-            // media engine: wired by the playing step
-            return E_NOTIMPL;
-        }
-
-        private int ContStreamPlayer_Pause(CContStreamPlayerWrapper* player)
-        {
-            // media engine: wired by the playing step
-            return E_NOTIMPL;
-        }
-
-        /// <summary>Seeks the player to a time on its joined play-list timeline; 0 ok.</summary>
-        private int ContStreamPlayer_Seek(CContStreamPlayerWrapper* player, long ticks)
-        {
-            if (player == null || !(Module1.EngineObject(player->player) is MediaEngine.Player engine)) return Module1.E_POINTER;
-            return engine.Seek(ticks);
-        }
-
-        private int ContStreamPlayer_GetPlayingStatus(CContStreamPlayerWrapper* player, ref uint status, ref uint eos)
-        {
-            // media engine: wired by the playing step
-            return E_NOTIMPL;
-        }
-
-        private int ContStreamPlayer_GetFramePtsAndListNo(CContStreamPlayerWrapper* player, ref long frameInfo, ref short listNo, ref long pts100ns, ref _SYSTEMTIME time)
-        {
-            // media engine: wired by the playing step
             return E_NOTIMPL;
         }
     }

@@ -22,6 +22,8 @@ uint32_t SetThreadExecutionState(uint32_t flags)
 #include <unistd.h>
 #include <errno.h>
 #include <dlfcn.h>
+#include <stdio.h>
+#include <ctype.h>
 
 /* user32 PostMessageW: there are no Windows windows to post to, so the post fails (0), as
    Windows answers for a handle that is not a window. */
@@ -126,4 +128,66 @@ size_t msvcr90_wcslen(const uint16_t *text)
     while (text[n] != 0)
         n++;
     return n;
+}
+
+/* msvcr90 wcscpy and _wtoi on 2-byte wchar_t (mapped by <dllentry>): copy with the terminator;
+   the leading whitespace, sign and decimal digits as an int (0 when there are none). */
+uint16_t *msvcr90_wcscpy(uint16_t *dest, const uint16_t *src)
+{
+    uint16_t *d = dest;
+    while ((*d++ = *src++) != 0)
+        ;
+    return dest;
+}
+
+int msvcr90_wtoi(const uint16_t *text)
+{
+    int sign = 1, value = 0;
+    while (*text == ' ' || (*text >= '\t' && *text <= '\r'))
+        text++;
+    if (*text == '-' || *text == '+')
+        sign = *text++ == '-' ? -1 : 1;
+    while (*text >= '0' && *text <= '9')
+        value = value * 10 + (*text++ - '0');
+    return sign * value;
+}
+
+/* kernel32 GetPrivateProfileSectionW: the "key=value" lines of [section] (name compared without
+   case) of an INI file read one byte a character, into buffer as NUL-terminated strings followed
+   by one more NUL. Blank lines, ';' comments and lines without '=' are left out. Returns the
+   characters written without the last NUL; size - 2 when the lines do not fit; 0 when the file
+   or the section is missing. */
+uint32_t GetPrivateProfileSectionW(const uint16_t *section, uint16_t *buffer, uint32_t size, const uint16_t *file)
+{
+    char *name = utf16_to_utf8_path(file), line[1024];
+    FILE *f = name != NULL ? fopen(name, "r") : NULL;
+    uint32_t n = 0;
+    int inside = 0, full = 0;
+    free(name);
+    if (size < 2)
+        return 0;
+    while (f != NULL && fgets(line, sizeof line, f) != NULL) {
+        char *s = line, *end = line + strcspn(line, "\r\n");
+        while (*s == ' ' || *s == '\t')
+            s++;
+        *end = 0;
+        if (*s == '[') {
+            size_t i = 0;
+            for (s++; section[i] != 0 && section[i] < 128 && tolower((unsigned char)s[i]) == tolower(section[i]); i++)
+                ;
+            inside = section[i] == 0 && s[i] == ']';
+        } else if (inside && *s != ';' && strchr(s, '=') != NULL) {
+            if (n + (size_t)(end - s) + 2 > size) {
+                full = 1;
+                break;
+            }
+            while (s < end)
+                buffer[n++] = (unsigned char)*s++;
+            buffer[n++] = 0;
+        }
+    }
+    if (f != NULL)
+        fclose(f);
+    buffer[n] = 0;
+    return full ? size - 2 : n;
 }
