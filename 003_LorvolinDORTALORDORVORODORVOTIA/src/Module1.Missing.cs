@@ -69,22 +69,6 @@ internal unsafe partial class Module1
         return i < scene.Owner.Scenes.Count ? scene.Owner.GetRealFileName(i) : null;
     }
 
-    /// <summary>Tears the writer down and deletes it (flags bit 0), as its deleting destructor.</summary>
-    internal static void* DeleteContentInfoWriter(CContentInfoWriterWrapper* writer, uint flags) =>
-        ContentInfoWriterWrapperDeletingDestroy(writer, flags);
-
-    internal static int EnumContRealFile(IContentInfoBase* info, delegate*<char*, uint, _CI_REALSTREAM_LINK_ELEMENT_GET*, _CI_RELATIONALFILE_LINK_ELEMENT_GET*, void*, int> callback, void* userData)
-    {
-        // media engine: wired by the saving step
-        return E_NOTIMPL;
-    }
-
-    internal static int EnumContRelationalFile(IContentInfoBase* info, delegate*<char*, uint, _CI_REALSTREAM_LINK_ELEMENT_GET*, _CI_RELATIONALFILE_LINK_ELEMENT_GET*, void*, int> callback, void* userData)
-    {
-        // media engine: wired by the saving step
-        return E_NOTIMPL;
-    }
-
     /// <summary>Creates the stream-info reader of class guid into e; 0 ok. Unreached: the stand-in's
     /// readers are opened per scene by OpenScene.</summary>
     internal static int jjn(CStreamInfoReaderWrapper* e, _GUID guid)
@@ -93,7 +77,6 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Teardowns: release the engine objects a wrapper holds.</summary>
-    internal static void jjc(CContentInfoWriterWrapper* e) { /* media engine: wired by the saving step */ e->writer = null; }
     internal static void jmt(CContStreamPlayerWrapper* e)
     {
         (EngineObject(e->player) as IDisposable)?.Dispose();

@@ -467,7 +467,6 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 					return -1;
 				} else {
 					//-----Check whether include NG char
-					includeNGChars[3] = includeNGChars[2];
 					ngCharList = includeNGChars;
 					for(i = 0; i < ngCharList.Length; i++) {
 						ngChar2 = ngCharList[i];
@@ -534,6 +533,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 						Directory.CreateDirectory(outputFolder);
 					} catch(System.Exception) {
 						ResTools.ShowErrorMessage1(this, false, "IDS_ERR_CREATE_FOLDER_FAILED1", string.Format("SD{0}", "1275"), outputFolder);
+						endState = -1;
 						Close();
 						return ;
 					}
@@ -630,11 +630,11 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 							// Of the list folders that are contained in the scene folder or the
 							// real file's folder, the longest one is selected. For example, if the
 							// scene folder is D:\Video\Trip, then D:\Video is preferred over D:\.
-							if(firstFolderName.Contains(folderpath)==true && dire_len > foldernameLength) {
+							if(firstFolderName.StartsWith(folderpath)==true && dire_len > foldernameLength) {
 								targetFolderListComboBox.SelectedIndex = i;
 								foldernameLength = dire_len;
 								tmpPath = firstFolderName;
-							} else if (tmpPath2.Contains(folderpath)==true && dire_len>foldernameLength) {
+							} else if (tmpPath2.StartsWith(folderpath)==true && dire_len>foldernameLength) {
 								targetFolderListComboBox.SelectedIndex = i;
 								foldernameLength = dire_len;
 								tmpPath = tmpPath2;
@@ -649,8 +649,8 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 						string workpath;
 						workpath = Path.GetDirectoryName(tmpPath);
 						// Shows only the last folder name of the chosen path. For example,
-						// D:\Video\Trip gives workpath D:\Video, and the text is "Trip".
-						targetFolderTextBox.Text = tmpPath.Substring(workpath.Length + 1, tmpPath.Length - workpath.Length - 1);
+						// D:\Video\Trip gives the text "Trip".
+						targetFolderTextBox.Text = Path.GetFileName(tmpPath);
 					} else {
 						// Without saved folders, the scene's own folder is shown read-only and
 						// used as the output folder.
@@ -729,10 +729,6 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 						}
 
 						roCultureInfo = new CultureInfo(di.Name);
-						// The thread culture is changed on each candidate, so if no candidate
-						// matches it stays at the last one tried. The comparison uses the culture
-						// saved before the loop.
-						System.Threading.Thread.CurrentThread.CurrentUICulture = roCultureInfo;
 						ires = CompareCultureInfo(currentUICulture, roCultureInfo);
 						// A match on both language and Windows language name (2) stops the search.
 						// Otherwise the first language-only match (1) is kept.

@@ -387,10 +387,10 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                 for(int i = 0; i < playList.Count; i++)
                 {
                     SceneTimeRange item = new SceneTimeRange();
-                    // Converts the scene-relative start into a whole-video time by adding the
-                    // scene's start. The duration is endTime minus that converted start.
-                    item.startTime = playList[i].startTime + sceneList[playList[i].sceneNo].startTime_Scene.Ticks;
-                    item.duration = playList[i].endTime - item.startTime;
+                    // Converts the start in the scene's stream into a whole-video time by way of the
+                    // scene's start in both. The duration is endTime minus the stream start.
+                    item.startTime = playList[i].startTime - sceneList[playList[i].sceneNo].startTime_Scene.Ticks + sceneList[playList[i].sceneNo].startTime_Video.Ticks;
+                    item.duration = playList[i].endTime - playList[i].startTime;
                     ResultRangeList.Add(item);
 
                 }
@@ -412,12 +412,9 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                     return;
                 }
 
-                // MaxSaveSeconds is divided by 60 and shown in minutes. Outside YouTube mode the
-                // save stops without any message.
+                // MaxSaveSeconds is shown in minutes and seconds.
                 if (MaxSaveSeconds > 0 && tmpDelTime > _maxSave100nsec.Ticks) {
-                    if (YouTubeMode) {
-                        ResTools.ShowErrorMessage2( this, false, "IDS_SCE_ERR_OVER_TIME_FOR_YOTUBE", "SCE8443", (MaxSaveSeconds / 60), (MaxSaveSeconds / 60) );
-                    }
+                    ResTools.ShowErrorMessage2( this, false, "IDS_SCE_ERR_OVER_TIME_FOR_YOTUBE", "SCE8443", (MaxSaveSeconds / 60), (MaxSaveSeconds % 60) );
                     return;
                 }
 
@@ -447,7 +444,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                 sceneIndex = -1;
                 for (int i = 0; i < playList.Count; i++) {
                     if (sceneIndex < 0 || sceneIndex != playList[i].sceneNo) {
-                        sceneIndex++;
+                        sceneIndex = playList[i].sceneNo;
                     }
                     ((_SCStrmInfo*)((long)contStrmList + i * 24))->objSceneCutList = *(void**)sceneList[sceneIndex].contentInfoReaderWrapper;
                     ((_SCStrmInfo*)((long)contStrmList + i * 24))->begin = playList[i].startTime;
@@ -461,8 +458,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                     return;
                 }
                 saveDialog.numContStrmList = playList.Count;
-                // The dialog takes this unmanaged buffer. Only the path where the dialog is not
-                // created frees it here.
+                // The dialog reads this unmanaged buffer; it is freed once the dialog has closed.
                 saveDialog.contStrmList = contStrmList;
                 saveDialog.firstScene = sceneList[playList[0].sceneNo];
                 saveDialog.StartPosition = FormStartPosition.CenterParent;
@@ -474,12 +470,13 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                 saveDialog.hwInfoMajorVer = HwInfoMajorVer;
                 saveDialog.hwInfoMinorVer = HwInfoMinorVer;
                 saveDialog.ShowDialog(this);
-                // A file name is only recorded when the save was not cancelled, ended with state
-                // 0, and an output list file is set.
-                if (!saveDialog.canceled && saveDialog.endState == 0 &&
-                    OutputListFileName != null && OutputListFileName.Length > 0) {
+                Module1.delete(contStrmList);
+                // A save that was not cancelled and ended with state 0 is counted, and its file
+                // name recorded when an output list file is set.
+                if (!saveDialog.canceled && saveDialog.endState == 0) {
+                    if (OutputListFileName != null && OutputListFileName.Length > 0)
                         AddOutputFileNameToOutputList(saveDialog.outputFileName);
-                        numCreateFile++;
+                    numCreateFile++;
                 }
                 if (!saveDialog.canceled) {             // キャンセル以外「デッドライン」「閉じる」で終了
                     if (PresetOutputFolder != null) {    // 保存先ファイルを固定指定した場合は、作成終了で閉じる

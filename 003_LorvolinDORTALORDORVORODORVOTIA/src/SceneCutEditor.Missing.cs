@@ -1,10 +1,8 @@
 // Members the editor calls but the decompiled tree lacks: the property backing fields, the
 // title-bar drag, closing and disposal, loading (on the media engine stand-in, stubs/MediaEngine)
-// and selection. The rest are minimal bodies that later steps fill in: "media engine" marks calls
-// into the media engine, "editor logic" the editor's own saving code.
+// and selection. Playing is in SceneCutEditor.Play.cs, saving in SceneCutEditor.Save.cs.
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -13,9 +11,6 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 {
     public unsafe partial class SceneCutEditor
     {
-        /// <summary>HRESULT E_NOTIMPL: what media-engine calls return until the engine is wired.</summary>
-        private const int E_NOTIMPL = unchecked((int)0x80004001);
-
         // Backing fields of the properties in SceneCutEditor.3.cs.
         private string outputListFileName;
         private string presetOutputFolder;
@@ -318,31 +313,6 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
             AllocateThumbnail();
             inOutSelectAreaCenterBarCenterPanel.Refresh();
             SetInOutTime(null, 0, CurTimeIn, 64, CurTimeOut, 64);
-        }
-
-        // ---- Saving ----
-
-        private bool CheckMinSaveDuration(List<PlayTime> playList, int minSec, ref long total100ns)
-        {
-            // editor logic: filled in by the saving step
-            total100ns = 0;
-            return false;
-        }
-
-        private int CreatePlaylistContFile(string path, List<PlayTime> playList)
-        {
-            // media engine: wired by the saving step
-            return E_NOTIMPL;
-        }
-    }
-
-    public partial class SaveDialog
-    {
-        /// <summary>Writes the ranges to the output folder; 0 ok, else the error kept in endState.</summary>
-        private int SaveFile(ExBackgroundWorker worker, DoWorkEventArgs e)
-        {
-            // media engine: wired by the saving step
-            return unchecked((int)0x80004001);
         }
     }
 }
