@@ -6,7 +6,7 @@ using Lorvolin.DORTALOR.DORVORO.DORVOTIA;
 
 internal unsafe partial class Module1
 {
-    /// <summary>HRESULT E_NOTIMPL: what the media-engine entry points return until one is wired.</summary>
+    /// <summary>HRESULT E_NOTIMPL: what the unreached reader creation (jjn) returns.</summary>
     internal const int E_NOTIMPL = unchecked((int)0x80004001);
 
     // ---- Media engine: the stand-in (stubs/MediaEngine). A wrapper's interface pointer is a
