@@ -284,6 +284,7 @@ namespace Lorvolin.Core.DriveControl
                 _watcher.Created += OnChanged;
                 _watcher.Changed += OnChanged;
                 _watcher.Deleted += OnChanged;
+                _watcher.Renamed += OnChanged;
                 _watcher.EnableRaisingEvents = true;
                 return true;
             }

@@ -56,6 +56,26 @@ namespace DiscFormatter.Tests
         }
 
         [Fact]
+        public void DriveChangesDuringAFormatDoNotRefresh()
+        {
+            using (var bench = new Bench())
+            {
+                bench.Drive('D', "media=DVDRAM", "status=Formatted", "filesystem=UDF200");
+                bench.Drives.StepMilliseconds = 100;
+                var vm = new MainViewModel(new FakeView());
+                vm.Commands["UpdateCommand"].Execute(null);
+                Assert.True(Program.DeviceChangeWatcher.Begin());
+                vm.Commands["StartFormatCommand"].Execute(null);
+                bench.Drive('F', "media=DVDRAM", "status=Formatted");
+                System.Threading.Thread.Sleep(500);
+                Assert.Equal(AppStatus.Formatting, vm.AppStatus);
+                Assert.Equal(new[] { "D:" }, vm.DriveNames.Select(d => d.Key));
+                Program.DeviceChangeWatcher.End();
+                Assert.True(vm.FormatDone.WaitOne(10000));
+            }
+        }
+
+        [Fact]
         public void CancelFormatsNothing()
         {
             using (var bench = new Bench())

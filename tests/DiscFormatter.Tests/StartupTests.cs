@@ -1,3 +1,5 @@
+using System.Collections.Concurrent;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using Framework.ViewModel;
@@ -39,6 +41,44 @@ namespace DiscFormatter.Tests
 
                 new MainViewModelCommandHelper(vm).SelectDrive.Execute(3);
                 Assert.Equal("DVD-RAM (UDF 2.00) - Not write-protected", Bench.FormatDiscInfo(vm.DiscInfo));
+                Assert.Equal(FormatType.UDF200, vm.SelectedFormatType);
+            }
+        }
+
+        [Fact]
+        public void DriveFileChangesShowWithoutUpdate()
+        {
+            using (var bench = new Bench("E:"))
+            {
+                bench.Drive('D', "media=DVDRAM", "status=Formatted", "filesystem=UDF200");
+                bench.Drive('E', "media=DVDRW", "status=Formatted", "filesystem=UDF102");
+                var vm = new MainViewModel(new FakeView());
+                vm.Commands["UpdateCommand"].Execute(null);
+                var seen = new BlockingCollection<string>();
+                ((INotifyPropertyChanged)vm).PropertyChanged += (s, e) =>
+                {
+                    if (e.PropertyName == "UOPPermission") { seen.Add((vm.DiscInfo == null ? "" : Bench.FormatDiscInfo(vm.DiscInfo)) + " " + string.Join(",", vm.DriveNames.Select(d => d.Key))); }
+                };
+                Assert.True(Program.DeviceChangeWatcher.Begin());
+                bench.Drive('E', "inserted=no", "media=DVDRW");
+                bench.Drive('F', "media=DVDRAM", "status=Formatted");
+                string state;
+                while (seen.TryTake(out state, 5000) && state != "No disc D:,E:,F:") { }
+                Assert.Equal("No disc D:,E:,F:", state);
+            }
+        }
+
+        [Fact]
+        public void UpdateKeepsTheChosenFormatTypeUnderVRFormat()
+        {
+            using (var bench = new Bench("/VRFormat"))
+            {
+                bench.Drive('D', "media=DVDRAM", "status=Formatted", "filesystem=UDF200");
+                var vm = new MainViewModel(new FakeView());
+                vm.Commands["UpdateCommand"].Execute(null);
+                Assert.Equal(FormatType.VR, vm.SelectedFormatType);
+                vm.Commands["SelectFormatTypeCommand"].Execute(FormatType.UDF200);
+                vm.Commands["UpdateCommand"].Execute(null);
                 Assert.Equal(FormatType.UDF200, vm.SelectedFormatType);
             }
         }

@@ -53,6 +53,7 @@ namespace DiscFormatter.Tests
             Program.StartupFlag = StartupFlags.BDSupport;
             SetField("_drvCtrl", Drives);
             SetField("_evlSink", new EventLogSink(Log));
+            SetField("_devChangeWatch", new DeviceChangeWatcher(Folder));
             Parse(args);
         }
 
@@ -80,6 +81,7 @@ namespace DiscFormatter.Tests
 
         public void Dispose()
         {
+            Program.DeviceChangeWatcher.End();
             Log.Close();
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }

@@ -83,7 +83,16 @@ namespace Lorvolin.Application.DiscFormatter.ViewModel
         // controls raise meanwhile do not come back as commands.
         private bool _refreshing;
 
-        public MainViewModel(IView view) : base(view, null) { }
+        public MainViewModel(IView view) : base(view, null)
+        {
+            // The drive watcher's notices refresh the window until it is closed (a closed form is disposed).
+            Program.DeviceChangeWatcher.DeviceChanged += DeviceChanged;
+            IComponent window = view as IComponent;
+            if (window != null)
+            {
+                window.Disposed += (sender, e) => Program.DeviceChangeWatcher.DeviceChanged -= DeviceChanged;
+            }
+        }
 
         #region Properties
         [ViewModelProperty] public AppStatus AppStatus { get { return _appStatus; } }
@@ -311,6 +320,12 @@ namespace Lorvolin.Application.DiscFormatter.ViewModel
             }
         }
 
+        /// <summary>A drive appeared, changed or went: refreshed on the view's thread as Update does (not while formatting).</summary>
+        private void DeviceChanged(object sender, DeviceChangedEventArgs e)
+        {
+            OnViewThread(() => Update(null));
+        }
+
         private void SetElapse(Stopwatch watch)
         {
             int seconds = (int)watch.Elapsed.TotalSeconds;
@@ -342,7 +357,7 @@ namespace Lorvolin.Application.DiscFormatter.ViewModel
             {
                 _formatTypes.Add(new ListItem<FormatType>(FormatTypeText(type), type));
             }
-            if (!_formatTypes.Exists(item => item.Value == _formatType) || (Program.StartupFlag & StartupFlags.VRFormat) != 0)
+            if (!_formatTypes.Exists(item => item.Value == _formatType))
             {
                 _formatType = (_formatTypes.Count > 0) ? _formatTypes[0].Value : FormatType.None;
             }
