@@ -122,14 +122,16 @@ namespace Framework
 			{
 				if (_PropertyChanged != null)
 				{
-					// A throwing handler is ignored, but handlers after it are not called for this
-					// change.
-					try
+					// A throwing handler is ignored, and the handlers after it are still called.
+					foreach (PropertyChangedEventHandler handler in _PropertyChanged.GetInvocationList())
 					{
-                        _PropertyChanged((_propOwner != null) ? _propOwner : (object)this, new PropertyChangedEventArgs(_propName));
-					}
-					catch (Exception)
-					{
+						try
+						{
+							handler((_propOwner != null) ? _propOwner : (object)this, new PropertyChangedEventArgs(_propName));
+						}
+						catch (Exception)
+						{
+						}
 					}
 				}
 			}

@@ -84,8 +84,9 @@ namespace Framework.Resource
                         //ID指定の文字列を辞書配列に格納
                         String id = xmlReader.GetAttribute("id");
                         String str = xmlReader.GetAttribute("string");
-                        // A later element with the same id overwrites an earlier one.
-                        this._dictID[id] = ReplaceEscapeSequence(str);                        
+                        // A later element with the same id overwrites an earlier one; one without
+                        // an id is kept by group and element alone.
+                        if (id != null) this._dictID[id] = ReplaceEscapeSequence(str);                        
 
                         //グループ+エレメント指定の文字列を辞書配列に格納
                         id = xmlReader.GetAttribute("group") + xmlReader.GetAttribute("element");

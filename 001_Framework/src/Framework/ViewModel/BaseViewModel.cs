@@ -174,6 +174,7 @@ namespace Framework.ViewModel {
                         foreach (PropertyDescriptor accessor in listAccessors) {
                             if(prop.PropertyType == accessor.PropertyType) {
                                 descList.Add(new ViewModelPropertyDescriptor(prop));
+                                break;
                             }
                         }
                     }
@@ -242,6 +243,7 @@ namespace Framework.ViewModel {
                     inp = prop.Value as INotifyPropertyChanged;
                     if (inp != null) {
                         if (value) {
+                            inp.PropertyChanged -= new PropertyChangedEventHandler(InternalPropertyChangedEventHandler);
                             inp.PropertyChanged += new PropertyChangedEventHandler(InternalPropertyChangedEventHandler);
                         } else {
                             inp.PropertyChanged -= new PropertyChangedEventHandler(InternalPropertyChangedEventHandler);
@@ -475,11 +477,12 @@ namespace Framework.ViewModel {
 
                     // inner private method
                     try {
-                        MethodInvoker mi = () => _propChangedEvent(sender, new PropertyChangedEventArgs(propName));
+                        PropertyChangedEventHandler handler = _propChangedEvent;
+                        MethodInvoker mi = () => handler(sender, new PropertyChangedEventArgs(propName));
 
                         // Off the view's thread, the notice is queued with BeginInvoke and not
-                        // waited for, and handlers run later, outside this lock. Otherwise
-                        // handlers run here, inside the lock.
+                        // waited for, and the handlers subscribed now run later, outside this
+                        // lock. Otherwise handlers run here, inside the lock.
                         ISynchronizeInvoke siInvoker = _view as ISynchronizeInvoke;
                         if (siInvoker != null && siInvoker.InvokeRequired) {
                             siInvoker.BeginInvoke(mi, null);

@@ -142,8 +142,7 @@ namespace Framework.ViewModel
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            // Delegates to the public GetEnumerator, so non-generic enumeration yields key/value
-            // pairs.
+            // Delegates to the public GetEnumerator, so non-generic enumeration yields the commands.
             return GetEnumerator();
         }
 
@@ -169,9 +168,7 @@ namespace Framework.ViewModel
         }
 
         /// <summary>
-        /// Returns the dictionary's own enumerator, so its items are KeyValuePair&lt;string,
-        /// ICommand&gt; entries rather than commands. The lock covers only creating it, not the
-        /// enumeration that follows.
+        /// Returns the commands copied under the lock, as the generic enumerator does.
         /// </summary>
         public IEnumerator GetEnumerator()
         {
@@ -179,7 +176,7 @@ namespace Framework.ViewModel
 
             lock (_commands)
             {
-                result = _commands.GetEnumerator();
+                result = ((IEnumerable<ICommand>)this).GetEnumerator();
             }
 
             return result;
