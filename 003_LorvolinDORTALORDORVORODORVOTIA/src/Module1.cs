@@ -2130,10 +2130,10 @@ internal unsafe partial class Module1
             {
                 paramsIndex = 183;
             }
-            // iQuality 0 to 3 is an offset from the base index. Otherwise the smallest quality
+            // iQuality 0 to 2 is an offset from the base index. Otherwise the smallest quality
             // found in the items is used, and failing that, maxBitrate tiers apply, but only for
             // width 720.
-            if (0 <= iQuality && iQuality <= 3)
+            if (0 <= iQuality && iQuality <= 2)
             {
                 paramsIndex = paramsIndex + iQuality;
             }

@@ -417,6 +417,8 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 					// Only an explicit No keeps the save running; any other result of the
 					// confirmation goes on to cancel.
 					if(dialogResult == DialogResult.No) {
+						cancelMsgDlg.Dispose();
+						cancelMsgDlg = null;
 						cancelButton.Enabled = true;
 						return ;
 					}

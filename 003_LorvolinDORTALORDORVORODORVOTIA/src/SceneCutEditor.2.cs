@@ -528,7 +528,7 @@ this.previewButton.Click+=new System.EventHandler(this.previewButton_Click);
 resources.ApplyResources(this.controlAreaCenterBaseTableLayoutPanel, "controlAreaCenterBaseTableLayoutPanel");
 this.controlAreaCenterBaseTableLayoutPanel.Controls.Add(this.setInPosButton, 0, 0);
 this.controlAreaCenterBaseTableLayoutPanel.Controls.Add(this.selectButton, 3, 0);
-this.controlAreaCenterBaseTableLayoutPanel.Controls.Add(this.controlAreaCenterLeftTableLayoutPanel, 0, 0);
+this.controlAreaCenterBaseTableLayoutPanel.Controls.Add(this.controlAreaCenterLeftTableLayoutPanel, 1, 0);
 this.controlAreaCenterBaseTableLayoutPanel.Controls.Add(this.setOutPosButton, 5, 0);
 this.controlAreaCenterBaseTableLayoutPanel.Controls.Add(this.iisButtonTableLayoutPanel, 6, 0);
 this.controlAreaCenterBaseTableLayoutPanel.Name="controlAreaCenterBaseTableLayoutPanel";

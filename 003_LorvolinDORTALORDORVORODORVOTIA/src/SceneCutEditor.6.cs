@@ -483,6 +483,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                         Close();
                     }
                 }
+                saveDialog.Dispose();
             
             }
         }
@@ -651,12 +652,13 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                         return false;
                     }
                     Graphics graphics = Graphics.FromImage(bitmap);
-                    graphics.FillRectangle(new SolidBrush(Color.Black), clip.thumbnailPanel.pictureBox.Bounds);
+                    graphics.FillRectangle(Brushes.Black, clip.thumbnailPanel.pictureBox.Bounds);
                     // Letterboxes the frame to the scene's aspect ratio. For example, a width of
                     // 160 at 16:9 gives a height of 90, centred vertically.
                     int tmpHeight = clip.thumbnailPanel.pictureBox.Width * scene.videoAspectY / scene.videoAspectX;
                     Rectangle rect = new Rectangle(0, (clip.thumbnailPanel.pictureBox.Height - tmpHeight) / 2, clip.thumbnailPanel.pictureBox.Width, tmpHeight);
                     graphics.DrawImage(clip.firstFrameImage, rect);
+                    graphics.Dispose();
 
                     clip.thumbnailPanel.pictureBox.Image = (Image)bitmap;
                     SetThumbnailIisIcon(clip);

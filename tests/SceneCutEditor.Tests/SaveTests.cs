@@ -138,6 +138,20 @@ public class SaveTests : IDisposable
     }
 
     [Fact]
+    public unsafe void SdQualityThreeStaysInItsPresetFamily()
+    {
+        // One SD item, 720x480 at 30 fps, 4:3, 4 Mbit/s: its three presets start at 183, the next family's at 186.
+        byte* item = stackalloc byte[88];
+        *(int*)(item + 20) = 301989888;
+        *(int*)(item + 24) = 720; *(int*)(item + 28) = 480;
+        *(int*)(item + 32) = 4; *(int*)(item + 36) = 3;
+        *(int*)(item + 40) = 30000; *(int*)(item + 44) = 1000;
+        *(int*)(item + 76) = 4000000;
+        int he, p24;
+        Assert.Equal(183, Module1.GetEncParamsIndex((_SIR_ITEM*)item, 1, 0, 3, 0, 0, 0, uint.MaxValue, &he, &p24, 0, 0));
+    }
+
+    [Fact]
     public void CancelDeletesThePartialRecording()
     {
         string saved = Path.Combine(Out, "two.cont");
