@@ -36,7 +36,7 @@ public class FileInfoRecord : IEntryInfo, System.IDisposable {
             System.Array.Copy(value, shootId, 8);
         }
     }
-    protected virtual void Dispose4([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+    protected virtual void Dispose(bool disposing) {
         if (disposing) {
             Cleanup();
         } else {
@@ -44,7 +44,7 @@ public class FileInfoRecord : IEntryInfo, System.IDisposable {
         }
     }
     public void Dispose() {
-        Dispose4(true);
+        Dispose(true);
         System.GC.SuppressFinalize(this);
     }
 }
@@ -56,7 +56,7 @@ public class ResourceHolder : System.IDisposable {
     }
     private void ReleaseUnmanaged() {
     }
-    protected virtual void Dispose3([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+    protected virtual void Dispose(bool disposing) {
         if (disposing) {
             Cleanup();
         } else {
@@ -64,7 +64,7 @@ public class ResourceHolder : System.IDisposable {
         }
     }
     public void Dispose() {
-        Dispose3(true);
+        Dispose(true);
         System.GC.SuppressFinalize(this);
     }
 }
@@ -75,10 +75,10 @@ public partial class NativePathHolder : IEntryCollection, System.IDisposable {
         ReleaseUnmanaged();
     }
     private unsafe void ReleaseUnmanaged() {
-        // Clearing the pointer after Module1.mo lets Dispose run more than once without passing
+        // Clearing the pointer after Module1.delete lets Dispose run more than once without passing
         // the same buffer to it twice.
         if (pathBuffer != null) {
-            Module1.mo(pathBuffer);
+            Module1.delete(pathBuffer);
             pathBuffer = null;
         }
         if (entryPointer != null) {
@@ -87,28 +87,22 @@ public partial class NativePathHolder : IEntryCollection, System.IDisposable {
         }
     }
     /// <summary>
-    /// The getter treats a zero result from Module1.os on pathBuffer as no name and returns null
-    /// rather than an empty string.
+    /// The getter treats an empty pathBuffer as no name and returns null rather than an empty string.
     /// </summary>
     public virtual unsafe string FileName {
         get {
-            string name;
-            if (Module1.os(pathBuffer) > 0u) {
-                name = new string(pathBuffer);
-            } else {
-                name = null;
+            if (Module1.wcslen(pathBuffer) > 0u) {
+                return new string(pathBuffer);
             }
-            return name;
+            return null;
         }
         set {
-            char* source;
             // The string is copied to COM task memory only to get a native pointer, and that
             // memory is freed right after the copy.
             System.IntPtr memory = System.Runtime.InteropServices.Marshal.StringToCoTaskMemUni(value);
-            source = (char*)memory.ToPointer();
-            // The copy into pathBuffer is bounded to 260 characters, so a longer value cannot be
-            // stored whole; Module1.a decides how it is cut.
-            Module1.a(pathBuffer, 260u, source);
+            // The copy into pathBuffer is bounded to 260 characters, so a longer value keeps its
+            // first 259 characters.
+            Module1.CopyTruncated(pathBuffer, 260u, (char*)memory.ToPointer());
             System.Runtime.InteropServices.Marshal.FreeCoTaskMem(memory);
         }
     }
@@ -116,10 +110,9 @@ public partial class NativePathHolder : IEntryCollection, System.IDisposable {
     /// Each call returns a new, empty FileInfoRecord that is not attached to this holder.
     /// </summary>
     public virtual IEntryInfo CreateEntry() {
-        IEntryInfo entry = new FileInfoRecord();
-        return entry;
+        return new FileInfoRecord();
     }
-    protected virtual void Dispose2([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+    protected virtual void Dispose(bool disposing) {
         if (disposing) {
             Cleanup();
         } else {
@@ -127,7 +120,7 @@ public partial class NativePathHolder : IEntryCollection, System.IDisposable {
         }
     }
     public void Dispose() {
-        Dispose2(true);
+        Dispose(true);
         System.GC.SuppressFinalize(this);
     }
 }

@@ -1,5 +1,5 @@
-// The absent partial part of 002_part's NativePathHolder: the 260-char path buffer it reads and
-// writes through Module1.os/a (freed by Module1.mo), and its entries kept in native memory.
+// NativePathHolder's native storage: the 260-char path buffer it reads and writes through
+// Module1.wcslen/CopyTruncated (freed by Module1.delete), and its entries kept in native memory.
 using System;
 
 /// <summary>One entry of a NativePathHolder as it lies in native memory.</summary>
@@ -32,8 +32,8 @@ public partial class NativePathHolder
         {
             NativeEntry* e = entryPointer + i;
             IEntryInfo entry = CreateEntry();
-            entry.DirName = Module1.os(e->dirName) > 0u ? new string(e->dirName) : null;
-            entry.FileName = Module1.os(e->fileName) > 0u ? new string(e->fileName) : null;
+            entry.DirName = Module1.wcslen(e->dirName) > 0u ? new string(e->dirName) : null;
+            entry.FileName = Module1.wcslen(e->fileName) > 0u ? new string(e->fileName) : null;
             if ((e->flags & HasCreationTime) != 0) entry.CreationTime = DateTime.FromBinary(e->creationTime);
             if ((e->flags & HasLastWriteTime) != 0) entry.LastWriteTime = DateTime.FromBinary(e->lastWriteTime);
             if ((e->flags & HasContinuousShootID) != 0)
@@ -81,20 +81,15 @@ public partial class NativePathHolder
     {
         fixed (char* source = text)
         {
-            Module1.a(buffer, 260u, source);
+            Module1.CopyTruncated(buffer, 260u, source);
         }
     }
 }
 
 internal unsafe partial class Module1
 {
-    /// <summary>Frees a block from @new.</summary>
-    internal static void mo(char* buffer) => delete(buffer);
-
-    internal static uint os(char* s) => wcslen(s);
-
     /// <summary>Copies src into dst of n chars, cut to n-1 chars and terminated (a null src gives ""); 0 ok.</summary>
-    internal static int a(char* dst, uint n, char* src)
+    internal static int CopyTruncated(char* dst, uint n, char* src)
     {
         uint i = 0u;
         if (src != null)
