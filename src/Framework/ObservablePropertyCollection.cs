@@ -127,7 +127,7 @@ namespace Framework
 					{
 						try
 						{
-							handler((_propOwner != null) ? _propOwner : (object)this, new PropertyChangedEventArgs(_propName));
+							handler(_propOwner ?? this, new PropertyChangedEventArgs(_propName));
 						}
 						catch (Exception)
 						{

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace DiscFormatter.Tests
 {
-    /// <summary>Issue 4: the format run through MainViewModel and the stand-in drive.</summary>
+    /// <summary>The format run through MainViewModel and the stand-in drive.</summary>
     public class FormatTests
     {
         private static MainViewModel Start(Bench bench, FakeView view, FormatType type, bool full)

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace DiscFormatter.Tests
 {
-    /// <summary>Issue 3: start, update, disc info, format types and permissions, event log.</summary>
+    /// <summary>Start, update, disc info, format types and permissions, event log.</summary>
     public class StartupTests
     {
         private static DiscInfo Disc(MediaType type, MediaStatusFlags status, FileSystem fs = FileSystem.Unknown,
@@ -171,7 +171,7 @@ namespace DiscFormatter.Tests
             using (var bench = new Bench())
             {
                 string path = Path.Combine(bench.Folder, "cap.evl");
-                var writer = new EvlEventLogWriter2 { Output = true, MaxRecordCount = 5 };
+                var writer = new EvlEventLogWriter { Output = true, MaxRecordCount = 5 };
                 writer.Open(path);
                 var sink = new EventLogSink(writer);
                 for (int i = 0; i < 12; ++i) { sink.WriteError(System.Reflection.MethodBase.GetCurrentMethod(), 7, "record {0}", i); }

@@ -40,7 +40,7 @@ namespace DiscFormatter.Tests
     public sealed class Bench : IDisposable
     {
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "dftest-" + Guid.NewGuid().ToString("N"));
-        public readonly EvlEventLogWriter2 Log = new EvlEventLogWriter2 { Output = true, MaxRecordCount = 100 };
+        public readonly EvlEventLogWriter Log = new EvlEventLogWriter { Output = true, MaxRecordCount = 100 };
         public readonly DriveControl Drives;
 
         public Bench(params string[] args)

@@ -95,11 +95,9 @@ namespace Framework.Resource
                     }
                 }
             }
-            catch ( Exception e )
+            catch ( Exception )
             {
                 //読み込みエラーは無視
-                String message = e.Message;
-
             }
             finally
             {

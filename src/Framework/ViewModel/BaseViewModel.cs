@@ -361,13 +361,13 @@ namespace Framework.ViewModel {
             foreach (var it in dic) {
                 // A name with only a bool method gets no command.
                 if (it.Value.First != null) {
-                    Delegate a = it.Value.First;
-                    Delegate b = it.Value.Second;
+                    Delegate execute = it.Value.First;
+                    Delegate canExecute = it.Value.Second;
 
                     // DelegateCommand<T> is closed over the execute method's parameter type and
                     // built from name, execute and can-execute; can-execute may be null.
-                    Type commandType = typeof(DelegateCommand<>).MakeGenericType(new Type[] { a.Method.GetParameters()[0].ParameterType });
-                    ICommand command = (ICommand)Activator.CreateInstance(commandType, new object[] { it.Key, a, b });
+                    Type commandType = typeof(DelegateCommand<>).MakeGenericType(new Type[] { execute.Method.GetParameters()[0].ParameterType });
+                    ICommand command = (ICommand)Activator.CreateInstance(commandType, new object[] { it.Key, execute, canExecute });
                     
                     collection.Add(command);
 

@@ -64,9 +64,9 @@ namespace Framework.ViewModel
             }
         }
 
-        internal void Add(ICommand commmad)
+        internal void Add(ICommand command)
         {
-            if (commmad == null) { throw new ViewModelException("Argument is null.", MethodBase.GetCurrentMethod(), new ArgumentNullException()); }
+            if (command == null) { throw new ViewModelException("Argument is null.", MethodBase.GetCurrentMethod(), new ArgumentNullException()); }
 
             lock (_commands)
             {
@@ -74,7 +74,7 @@ namespace Framework.ViewModel
                 {
                     // A duplicate or null Name makes the dictionary throw, and that exception is
                     // wrapped as the inner exception.
-                    _commands.Add(commmad.Name, commmad);
+                    _commands.Add(command.Name, command);
                 }
                 catch (Exception ex)
                 {
@@ -156,12 +156,12 @@ namespace Framework.ViewModel
 
             lock (_commands)
             {
-                var collections = new List<ICommand>(_commands.Count);
+                var list = new List<ICommand>(_commands.Count);
                 foreach (var item in _commands)
                 {
-                    collections.Add(item.Value);
+                    list.Add(item.Value);
                 }
-                result = collections.GetEnumerator();
+                result = list.GetEnumerator();
             }
 
             return result;
@@ -172,14 +172,7 @@ namespace Framework.ViewModel
         /// </summary>
         public IEnumerator GetEnumerator()
         {
-            IEnumerator result;
-
-            lock (_commands)
-            {
-                result = ((IEnumerable<ICommand>)this).GetEnumerator();
-            }
-
-            return result;
+            return ((IEnumerable<ICommand>)this).GetEnumerator();
         }
 
         #endregion

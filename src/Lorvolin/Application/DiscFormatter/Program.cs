@@ -153,8 +153,8 @@ namespace Lorvolin.Application.DiscFormatter
                     if( String.Compare( str, "NoSupportBD", true ) == 0 )
                     {
                         // BDの使用禁止
-                        _startupFlag &= (StartupFlags)~StartupFlags.BDSupport;
-                        _startupFlag &= (StartupFlags)~StartupFlags.BDRSupport;
+                        _startupFlag &= ~StartupFlags.BDSupport;
+                        _startupFlag &= ~StartupFlags.BDRSupport;
                     }
                     else if( String.Compare( str, "SupportBDR", true ) == 0 )
                     {
@@ -252,16 +252,15 @@ namespace Lorvolin.Application.DiscFormatter
         {
             try
             {
-                EvlEventLogWriter2 evlWriter = new EvlEventLogWriter2();
-                IEventLogWriter w = evlWriter as IEventLogWriter;
+                EvlEventLogWriter evlWriter = new EvlEventLogWriter();
 
-                w.Output = true;
+                evlWriter.Output = true;
                 // The log writer is configured before Open, and writes are synchronous.
-                w.RecordCacheSize = 32;
-                w.MaxRecordCount = Settings.Default.EventLogMaxCount;
-                w.AsyncWrite = false;
-                w.LogLevel = 0;
-                w.OutputDebugWindow = false;
+                evlWriter.RecordCacheSize = 32;
+                evlWriter.MaxRecordCount = Settings.Default.EventLogMaxCount;
+                evlWriter.AsyncWrite = false;
+                evlWriter.LogLevel = 0;
+                evlWriter.OutputDebugWindow = false;
 
                 StringBuilder strbuf = new StringBuilder( 260 );
                 strbuf.Append( Environment.GetFolderPath( Environment.SpecialFolder.CommonApplicationData ) );
@@ -274,7 +273,7 @@ namespace Lorvolin.Application.DiscFormatter
 
                 strbuf.Append( Settings.Default.EventLogFileName );
 
-                w.Open( strbuf.ToString() );
+                evlWriter.Open( strbuf.ToString() );
 
                 _evlSink = new EventLogSink( evlWriter );
             }

@@ -43,10 +43,10 @@ namespace Lorvolin.Application.DiscFormatter.View
             this._labelFormatType = new System.Windows.Forms.Label();
             this._cmbFormatType = new System.Windows.Forms.ComboBox();
             this._labelElapseTime = new System.Windows.Forms.Label();
-            this.panel1 = new System.Windows.Forms.Panel();
+            this._panelMain = new System.Windows.Forms.Panel();
             this._groupOption.SuspendLayout();
             this._tableLayoutPanel.SuspendLayout();
-            this.panel1.SuspendLayout();
+            this._panelMain.SuspendLayout();
             this.SuspendLayout();
             // 
             // _btnUpdate
@@ -206,25 +206,25 @@ namespace Lorvolin.Application.DiscFormatter.View
             this._labelElapseTime.Text = "00:00:00";
             this._labelElapseTime.TextAlign = System.Drawing.ContentAlignment.BottomRight;
             // 
-            // panel1
+            // _panelMain
             // 
-            this.panel1.AutoSize = true;
-            this.panel1.Controls.Add(this._cmbDrive);
-            this.panel1.Controls.Add(this._labelElapseTime);
-            this.panel1.Controls.Add(this._btnUpdate);
-            this.panel1.Controls.Add(this._cmbFormatType);
-            this.panel1.Controls.Add(this._btnStart);
-            this.panel1.Controls.Add(this._labelFormatType);
-            this.panel1.Controls.Add(this._btnExit);
-            this.panel1.Controls.Add(this._txtDiscInfo);
-            this.panel1.Controls.Add(this._progressBar);
-            this.panel1.Controls.Add(this._labelDiscInfo);
-            this.panel1.Controls.Add(this._groupOption);
-            this.panel1.Controls.Add(this._labelDrive);
-            this.panel1.Location = new System.Drawing.Point(10, 10);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(319, 354);
-            this.panel1.TabIndex = 14;
+            this._panelMain.AutoSize = true;
+            this._panelMain.Controls.Add(this._cmbDrive);
+            this._panelMain.Controls.Add(this._labelElapseTime);
+            this._panelMain.Controls.Add(this._btnUpdate);
+            this._panelMain.Controls.Add(this._cmbFormatType);
+            this._panelMain.Controls.Add(this._btnStart);
+            this._panelMain.Controls.Add(this._labelFormatType);
+            this._panelMain.Controls.Add(this._btnExit);
+            this._panelMain.Controls.Add(this._txtDiscInfo);
+            this._panelMain.Controls.Add(this._progressBar);
+            this._panelMain.Controls.Add(this._labelDiscInfo);
+            this._panelMain.Controls.Add(this._groupOption);
+            this._panelMain.Controls.Add(this._labelDrive);
+            this._panelMain.Location = new System.Drawing.Point(10, 10);
+            this._panelMain.Name = "_panelMain";
+            this._panelMain.Size = new System.Drawing.Size(319, 354);
+            this._panelMain.TabIndex = 14;
             // 
             // MainView
             // 
@@ -233,7 +233,7 @@ namespace Lorvolin.Application.DiscFormatter.View
             this.AutoSize = true;
             this.ClientSize = new System.Drawing.Size(342, 365);
             this.ControlBox = false;
-            this.Controls.Add(this.panel1);
+            this.Controls.Add(this._panelMain);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
@@ -246,8 +246,8 @@ namespace Lorvolin.Application.DiscFormatter.View
             this._groupOption.PerformLayout();
             this._tableLayoutPanel.ResumeLayout(false);
             this._tableLayoutPanel.PerformLayout();
-            this.panel1.ResumeLayout(false);
-            this.panel1.PerformLayout();
+            this._panelMain.ResumeLayout(false);
+            this._panelMain.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -269,6 +269,6 @@ namespace Lorvolin.Application.DiscFormatter.View
         private System.Windows.Forms.Label _labelElapseTime;
         private System.Windows.Forms.TableLayoutPanel _tableLayoutPanel;
         private System.Windows.Forms.RadioButton _radioFullFormat;
-        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel _panelMain;
     }
 }

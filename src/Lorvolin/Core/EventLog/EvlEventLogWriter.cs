@@ -13,7 +13,7 @@ namespace Lorvolin.Core.EventLog
     /// Tabs and line breaks inside the text are written as spaces. Both the writer (settings, Open,
     /// Close) and the sink records are sent to.
     /// </summary>
-    public class EvlEventLogWriter2 : IEventLogWriter, IEventLogSink
+    public class EvlEventLogWriter : IEventLogWriter, IEventLogSink
     {
         private static readonly Encoding Utf8 = new UTF8Encoding(false);
         private readonly object _lock = new object();
