@@ -1,6 +1,6 @@
-// Members the editor calls but the decompiled tree lacks: the property backing fields, the
-// title-bar drag, closing and disposal, loading (on the media engine stand-in, stubs/MediaEngine)
-// and selection. Playing is in SceneCutEditor.Play.cs, saving in SceneCutEditor.Save.cs.
+// The editor's property backing fields, the title-bar drag, closing and disposal, loading the
+// input (on the media engine stand-in, stubs/MediaEngine) and rebuilding the selection. Playing
+// is in SceneCutEditor.Play.cs, saving in SceneCutEditor.Save.cs.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -11,7 +11,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 {
     public unsafe partial class SceneCutEditor
     {
-        // Backing fields of the properties in SceneCutEditor.3.cs.
+        // Backing fields of the properties in SceneCutEditor.Properties.cs.
         private string outputListFileName;
         private string presetOutputFolder;
         private string hwInfoAppName;
