@@ -779,9 +779,9 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                 // Finds the frame at the start of the whole second. When rounding puts it one
                 // second early, it moves forward one frame, so the result is the frame number
                 // within the current second.
-                frameNumber = Module1.Trans100nsecToFrame((long)(time.TotalSeconds) * 10000000, (uint)scene.fps, (uint)scene.fpsScale);
+                frameNumber = Module1.Trans100nsecToFrame((long)(time.TotalSeconds) * TimeSpan.TicksPerSecond, (uint)scene.fps, (uint)scene.fpsScale);
                 long t = Module1.TransFrameTo100nsec(frameNumber, (uint)scene.fps, (uint)scene.fpsScale);
-                if (t/10000000+1 == (long)(time.TotalSeconds)) {
+                if (t/TimeSpan.TicksPerSecond+1 == (long)(time.TotalSeconds)) {
                     frameNumber += 1;
                 }
                 tmpFrame = (ulong)(tmp - frameNumber);

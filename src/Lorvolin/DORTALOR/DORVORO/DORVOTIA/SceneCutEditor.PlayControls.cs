@@ -1177,9 +1177,9 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                         this.previewButton.Enabled = true;
                         return;
                     }
-                    // A shortest section of 1 s or less, which is 10,000,000 ticks, only triggers
-                    // a warning; the preview still goes ahead.
-                    if( maxDuration <= 10000000 ) {
+                    // A shortest section of 1 s or less only triggers a warning; the preview
+                    // still goes ahead.
+                    if( maxDuration <= TimeSpan.TicksPerSecond ) {
                         // 最小再生時間のチェックエラー
                         ResTools.ShowErrorMessage1(
                             this,

@@ -221,12 +221,12 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
         {
             get
             {
-                int t = (int)(_maxSave100nsec.Ticks / 10000000L);
+                int t = (int)(_maxSave100nsec.Ticks / TimeSpan.TicksPerSecond);
                 return(t);
             }
             set
             {
-                TimeSpan t = new TimeSpan((long)value * 10000000L);
+                TimeSpan t = new TimeSpan(value * TimeSpan.TicksPerSecond);
                 _maxSave100nsec = t;
             }
         }

@@ -17,7 +17,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
             foreach (PlayTime playTime in playList)
             {
                 total100ns += playTime.endTime - playTime.startTime;
-                if (playTime.endTime - playTime.startTime < minSec * 10000000L) longEnough = false;
+                if (playTime.endTime - playTime.startTime < minSec * TimeSpan.TicksPerSecond) longEnough = false;
             }
             return longEnough;
         }
