@@ -446,9 +446,9 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                     if (sceneIndex < 0 || sceneIndex != playList[i].sceneNo) {
                         sceneIndex = playList[i].sceneNo;
                     }
-                    ((_SCStrmInfo*)((long)contStrmList + i * 24))->objSceneCutList = *(void**)sceneList[sceneIndex].contentInfoReaderWrapper;
-                    ((_SCStrmInfo*)((long)contStrmList + i * 24))->begin = playList[i].startTime;
-                    ((_SCStrmInfo*)((long)contStrmList + i * 24))->end = playList[i].endTime;
+                    contStrmList[i].objSceneCutList = sceneList[sceneIndex].contentInfoReaderWrapper->reader;
+                    contStrmList[i].begin = playList[i].startTime;
+                    contStrmList[i].end = playList[i].endTime;
                 }
 
                 saveDialog = new SaveDialog();
@@ -493,7 +493,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
             long editedFileSize;
 
             foreach (PlayTime pt in playList) {
-                edittedTotalTime += (long)pt.endTime - (long)pt.startTime;
+                edittedTotalTime += pt.endTime - pt.startTime;
             }
             editedFileSize = EstimateFileSize(edittedTotalTime);
             return editedFileSize;
@@ -660,7 +660,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                     graphics.DrawImage(clip.firstFrameImage, rect);
                     graphics.Dispose();
 
-                    clip.thumbnailPanel.pictureBox.Image = (Image)bitmap;
+                    clip.thumbnailPanel.pictureBox.Image = bitmap;
                     SetThumbnailIisIcon(clip);
                     // The HBITMAP is deleted after FromHbitmap has copied it. The error return
                     // above does not reach this line.

@@ -656,7 +656,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                     // Bit 1 means an edit play: clips whose type does not match the edit mode are
                     // skipped. In Saved mode only Saved clips are kept; otherwise everything
                     // except Deleted clips is kept.
-                    if( ( (uint)playType & 1 ) != 0 ) { //編集
+                    if( ( playType & 1 ) != 0 ) { //編集
                         if( this.EditType == VideoClip.SelectType.Saved ) {
                             if( videoClip.selectType != VideoClip.SelectType.Saved ) {
                                 continue;
@@ -695,7 +695,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                 // Bit 16 means preview. When filtering left nothing, it falls back to one entry
                 // per whole scene so that there is still something to play.
                 if( workPlayList.Count == 0 ) {
-                    if( ( (uint)playType & 16 ) != 0 ) { // プレビュー
+                    if( ( playType & 16 ) != 0 ) { // プレビュー
                         foreach( Scene tempScene in this.sceneList ) {
                             scene = tempScene;
                             playTime = new PlayTime();

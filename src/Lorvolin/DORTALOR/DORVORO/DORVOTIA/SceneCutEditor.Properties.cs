@@ -940,7 +940,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
         private unsafe void SceneCutEditor_Shown(object sender, EventArgs e)
         {
             // 計算した幅/高さでフォームを再初期化
-            Rectangle workingArea = Screen.GetWorkingArea((Control)this);
+            Rectangle workingArea = Screen.GetWorkingArea(this);
             int left = this.Bounds.Left;
             int top = this.Bounds.Top;
             int width = this.Bounds.Width;

@@ -373,15 +373,13 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
             // skips it instead of deleting the same object twice.
             if (playQuality != null)
             {
-                CPowerCheckIni* pl = playQuality;
-                if (pl != null) NativeHelper.DeletePowerCheckIni(pl);
+                NativeHelper.DeletePowerCheckIni(playQuality);
                 playQuality = null;
             }
 
             if (contStreamPlayerWrapper != null)
             {
-                CContStreamPlayerWrapper* pl = contStreamPlayerWrapper;
-                if (pl != null) NativeHelper.DeleteContStreamPlayerWrapper(pl);
+                NativeHelper.DeleteContStreamPlayerWrapper(contStreamPlayerWrapper);
                 contStreamPlayerWrapper = null;
             }
 
