@@ -1169,17 +1169,17 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
                 // that PrepareForPlay builds a new one. On failure the full list is put back and
                 // the button is enabled again.
                 if( this.curPlayList == this.allPlayList ) {
-                    long maxDuration = long.MaxValue;
+                    long shortestDuration = long.MaxValue;
                     this.curPlayList = null;
 
-                    if( PrepareForPlay( ref this.curPlayList, 1, ref maxDuration ) == false ) {
+                    if( PrepareForPlay( ref this.curPlayList, 1, ref shortestDuration ) == false ) {
                         this.curPlayList = this.allPlayList;
                         this.previewButton.Enabled = true;
                         return;
                     }
                     // A shortest section of 1 s or less only triggers a warning; the preview
                     // still goes ahead.
-                    if( maxDuration <= TimeSpan.TicksPerSecond ) {
+                    if( shortestDuration <= TimeSpan.TicksPerSecond ) {
                         // 最小再生時間のチェックエラー
                         ResTools.ShowErrorMessage1(
                             this,

@@ -1111,32 +1111,32 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
         else
         { 
           // 前後に同じ選択タイプのシーンがあるかどうか
-          LinkedListNode<VideoClip> scntmp;
-          LinkedListNode<VideoClip> scnaa;
-          scntmp = null;
-          scnaa = null;
+          LinkedListNode<VideoClip> firstClipNode;
+          LinkedListNode<VideoClip> lastClipNode;
+          firstClipNode = null;
+          lastClipNode = null;
 
           VideoClip.SelectType tmpSelect = searchnode.Value.selectType;
           // Finds the run of neighbouring clips with the same selectType. If either end of the run
           // is missing, nothing is done.
-          SearchLinkedThumbnail(searchnode, tmpSelect, ref scntmp, ref scnaa);
+          SearchLinkedThumbnail(searchnode, tmpSelect, ref firstClipNode, ref lastClipNode);
 
-          if (scntmp == null)
+          if (firstClipNode == null)
           {
             return;
           }
 
-          if (scnaa == null)
+          if (lastClipNode == null)
           {
             return;
           }
 
-          this.CurTimeIn = scntmp.Value.startTime_Video;
-          this.CurTimeOut = scnaa.Value.lastFrameTime_Video;
+          this.CurTimeIn = firstClipNode.Value.startTime_Video;
+          this.CurTimeOut = lastClipNode.Value.lastFrameTime_Video;
 
           ClearThumbnailFocus();
-          SetFocusThumbnail(scntmp, scnaa);
-          ScrollToShowThumbnail(scntmp, scnaa);
+          SetFocusThumbnail(firstClipNode, lastClipNode);
+          ScrollToShowThumbnail(firstClipNode, lastClipNode);
         }
       }
     }
