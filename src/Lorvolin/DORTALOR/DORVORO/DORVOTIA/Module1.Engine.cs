@@ -1,4 +1,5 @@
-// Members of Module1 that the decompiled tree calls but does not contain.
+// Module1's glue to the media engine stand-in (readers, player, frame grabs, real file names,
+// teardowns) and the C runtime start-up members Module1.cs calls.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
