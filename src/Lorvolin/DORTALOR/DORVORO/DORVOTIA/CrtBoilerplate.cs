@@ -1,4 +1,4 @@
-// The C runtime's start-up and exception machinery that Module1.cs names (decompiled C++/CLI).
+// The C runtime's start-up and exception machinery that Module1.cs names (C++/CLI module support).
 // The application never runs it; these bare declarations only let Module1.cs compile as written.
 namespace vc_attributes
 {
