@@ -7,7 +7,7 @@ using Lorvolin.DORTALOR.DORVORO.DORVOTIA;
 
 internal unsafe partial class Module1
 {
-    /// <summary>HRESULT E_NOTIMPL: what the unreached reader creation (jjn) returns.</summary>
+    /// <summary>HRESULT E_NOTIMPL: what the unreached reader creation (CreateStreamInfoReader) returns.</summary>
     internal const int E_NOTIMPL = unchecked((int)0x80004001);
 
     // ---- Media engine: the stand-in (stubs/MediaEngine). A wrapper's interface pointer is a
@@ -57,10 +57,6 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    /// <summary>Same as GetFrameBitmap (the in/out picture's grab).</summary>
-    internal static int jkg(CStreamInfoReaderWrapper* reader, ref long t100ns, uint w, uint h, ref HBITMAP__* bitmap) =>
-        GetFrameBitmap(reader, ref t100ns, w, h, ref bitmap);
-
     /// <summary>Real (recorded) file of a scene's content: index 0 is the scene's own file, the next
     /// ones those of the scenes after it; null when unknown.</summary>
     internal static string GetRealFileName(CContentInfoReaderWrapper* reader, uint index)
@@ -72,20 +68,20 @@ internal unsafe partial class Module1
 
     /// <summary>Creates the stream-info reader of class guid into e; 0 ok. Unreached: the stand-in's
     /// readers are opened per scene by OpenScene.</summary>
-    internal static int jjn(CStreamInfoReaderWrapper* e, _GUID guid)
+    internal static int CreateStreamInfoReader(CStreamInfoReaderWrapper* e, _GUID guid)
     {
         return E_NOTIMPL;
     }
 
     /// <summary>Teardowns: release the engine objects a wrapper holds.</summary>
-    internal static void jmt(CContStreamPlayerWrapper* e)
+    internal static void ContStreamPlayerWrapperDestroy(CContStreamPlayerWrapper* e)
     {
         (EngineObject(e->player) as IDisposable)?.Dispose();
         FreeEngineHandle(ref e->player);
         e->loader = null;
     }
-    internal static void jku(CContentInfoReaderWrapper* e) => FreeEngineHandle(ref e->reader);
-    internal static void jkw(CStreamInfoReaderWrapper* e) { FreeEngineHandle(ref e->reader); e->loader = null; }
+    internal static void ContentInfoReaderWrapperDestroy(CContentInfoReaderWrapper* e) => FreeEngineHandle(ref e->reader);
+    internal static void StreamInfoReaderWrapperDestroy(CStreamInfoReaderWrapper* e) { FreeEngineHandle(ref e->reader); e->loader = null; }
 
     // ---- C runtime start-up (unreached by the application) ----
 
@@ -94,16 +90,16 @@ internal unsafe partial class Module1
     private static readonly List<IntPtr> exitCallbacks = new List<IntPtr>();
 
     /// <summary>ANSI string resource id; no string table here, so always the empty string.</summary>
-    internal static sbyte* jgc(uint id)
+    internal static sbyte* LoadAnsiStringResource(uint id)
     {
         if (emptyAnsi == null) { emptyAnsi = (sbyte*)Marshal.AllocHGlobal(1); *emptyAnsi = 0; }
         return emptyAnsi;
     }
 
-    internal static void jcc(b.LanguageSupport* e) { }
-    internal static void jdh(object value) => moduleLock = value;
-    internal static object jdi() => moduleLock;
-    internal static void jdj() => moduleLock = null;
+    internal static void InitializeLanguageSupport(b.LanguageSupport* e) { }
+    internal static void StoreLockObject(object value) => moduleLock = value;
+    internal static object GetLockObject() => moduleLock;
+    internal static void ReleaseLockObject() => moduleLock = null;
 
     internal static int _atexit_m_appdomain(delegate*<void> function)
     {

@@ -73,5 +73,5 @@ internal unsafe partial class Module1
     internal static int EnumContRelationalFile(IContentInfoBase* info, delegate*<char*, uint, _CI_REALSTREAM_LINK_ELEMENT_GET*, _CI_RELATIONALFILE_LINK_ELEMENT_GET*, void*, int> callback, void* userData) =>
         EngineObject(info) is MediaEngine.ContentWriter ? 0 : E_POINTER;
 
-    internal static void jjc(CContentInfoWriterWrapper* e) => FreeEngineHandle(ref e->writer);
+    internal static void ContentInfoWriterWrapperDestroy(CContentInfoWriterWrapper* e) => FreeEngineHandle(ref e->writer);
 }

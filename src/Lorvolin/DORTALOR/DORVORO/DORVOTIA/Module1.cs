@@ -953,7 +953,7 @@ internal unsafe partial class Module1
             // The generic failure message is set before init runs, and init may replace it with a
             // more specific one. The catch blocks report whatever message is stored.
             GcRootAssign((f*)e, "The C++ module failed to load.\n");
-            jcc(e);
+            InitializeLanguageSupport(e);
         }
         catch (Exception exception)
         {
@@ -1195,7 +1195,7 @@ internal unsafe partial class Module1
     internal static void SetLockObject(object value)
     {
         lockHandle = null;
-        jdh(value);
+        StoreLockObject(value);
     }
 
     [DebuggerStepThrough]
@@ -1203,7 +1203,7 @@ internal unsafe partial class Module1
     internal static bool IsLockInitialized()
     {
         int initialized;
-        if (jdi() == null)
+        if (GetLockObject() == null)
         {
             initialized = 0;
         }
@@ -1225,7 +1225,7 @@ internal unsafe partial class Module1
         {
             object lockObject = new object();
             lockHandle = null;
-            jdh(lockObject);
+            StoreLockObject(lockObject);
             lockRefCount = 0;
         }
         lockRefCount = lockRefCount + 1;
@@ -1239,20 +1239,20 @@ internal unsafe partial class Module1
         lockRefCount = lockRefCount - 1;
         if (lockRefCount == 0)
         {
-            jdj();
+            ReleaseLockObject();
         }
     }
 
     [DebuggerStepThrough]
     internal static void EnterLock()
     {
-        Monitor.Enter(jdi());
+        Monitor.Enter(GetLockObject());
     }
 
     [DebuggerStepThrough]
     internal static void ExitLock()
     {
-        Monitor.Exit(jdi());
+        Monitor.Exit(GetLockObject());
     }
 
     /// <summary>
@@ -1266,7 +1266,7 @@ internal unsafe partial class Module1
         bool entered = false;
         if (IsLockInitialized())
         {
-            Monitor.Enter(jdi());
+            Monitor.Enter(GetLockObject());
             entered = true;
         }
         return entered;
@@ -1279,7 +1279,7 @@ internal unsafe partial class Module1
         bool exited = false;
         if (IsLockInitialized())
         {
-            Monitor.Exit(jdi());
+            Monitor.Exit(GetLockObject());
             exited = true;
         }
         return exited;
@@ -1302,7 +1302,7 @@ internal unsafe partial class Module1
         lockRefCount = lockRefCount - 1;
         if (lockRefCount == 0)
         {
-            jdj();
+            ReleaseLockObject();
         }
     }
 
@@ -2804,7 +2804,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Sets the default field values. The vendor id goes into the 32-byte field at offset 0, and a
-    /// null lpVenderID falls back to a string from jgc.
+    /// null lpVenderID falls back to a string from LoadAnsiStringResource.
     /// </summary>
     internal static CMtvInfoStruct* CMtvInfoStructConstruct(CMtvInfoStruct* e, sbyte* lpVenderID)
     {
@@ -2829,7 +2829,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            CopyVendorId((a.dg*)e, jgc(256u));
+            CopyVendorId((a.dg*)e, LoadAnsiStringResource(256u));
         }
         return e;
     }
@@ -3106,7 +3106,7 @@ internal unsafe partial class Module1
 
     internal static void* ContentInfoWriterWrapperDeletingDestroy(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CContentInfoWriterWrapper* e, uint g)
     {
-        jjc(e);
+        ContentInfoWriterWrapperDestroy(e);
         if ((g & 1u) != 0u)
         {
             delete(e);
@@ -3123,7 +3123,7 @@ internal unsafe partial class Module1
 
     internal static int StreamInfoReaderWrapperCreate(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CStreamInfoReaderWrapper* e)
     {
-        int result = jjn(e, CLSID_StreamInfoReader_ContentInfo);
+        int result = CreateStreamInfoReader(e, CLSID_StreamInfoReader_ContentInfo);
         return result;
     }
 
@@ -3136,7 +3136,7 @@ internal unsafe partial class Module1
 
     internal static int StreamInfoReaderWrapperCreate(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CStreamInfoReaderWrapper* e, _GUID guid)
     {
-        int result = jjn(e, guid);
+        int result = CreateStreamInfoReader(e, guid);
         return result;
     }
 
@@ -3184,7 +3184,7 @@ internal unsafe partial class Module1
 
     internal static void* ContentInfoReaderWrapperDeletingDestroy(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CContentInfoReaderWrapper* e, uint g)
     {
-        jku(e);
+        ContentInfoReaderWrapperDestroy(e);
         if ((g & 1u) != 0u)
         {
             delete(e);
@@ -3194,7 +3194,7 @@ internal unsafe partial class Module1
 
     internal static void* StreamInfoReaderWrapperDeletingDestroy(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CStreamInfoReaderWrapper* e, uint g)
     {
-        jkw(e);
+        StreamInfoReaderWrapperDestroy(e);
         if ((g & 1u) != 0u)
         {
             delete(e);
@@ -3214,7 +3214,7 @@ internal unsafe partial class Module1
 
     internal static void* ContStreamPlayerWrapperDeletingDestroy(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CContStreamPlayerWrapper* e, uint g)
     {
-        jmt(e);
+        ContStreamPlayerWrapperDestroy(e);
         if ((g & 1u) != 0u)
         {
             delete(e);

@@ -901,7 +901,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
           TimeSpan tmpTime = time - scene.startTime_Video + scene.startTime_Scene;
           time = tmpTime;
           long timeNum = time.Ticks;
-          rslt = Module1.jkg(scene.streamInfoReaderWrapper, ref timeNum, (uint)imgWidth, (uint)imgHeight, ref hBitmap);
+          rslt = Module1.GetFrameBitmap(scene.streamInfoReaderWrapper, ref timeNum, (uint)imgWidth, (uint)imgHeight, ref hBitmap);
           if (rslt != 0 || hBitmap == null)
           {
             ResTools.ShowErrorMessage0(this, true, "IDS_SCAPD_ERR_THB", string.Format("SCE{0} time={1}", "5706", timeNum));
