@@ -6,7 +6,7 @@ namespace vc_attributes
     internal enum AccessType { NoAccess, Read, Write, ReadWrite }
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
     internal struct Progress { internal enum State { Uninitialized } }
     internal struct LanguageSupport { }
@@ -25,7 +25,7 @@ namespace a
     internal struct el { } internal struct eq { } internal struct er { }
 }
 
-internal struct f { }
+internal struct GcRoot { }
 internal struct l { }
 internal struct o { }
 internal struct type_info { }

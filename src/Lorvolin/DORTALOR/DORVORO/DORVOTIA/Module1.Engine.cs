@@ -96,7 +96,7 @@ internal unsafe partial class Module1
         return emptyAnsi;
     }
 
-    internal static void InitializeLanguageSupport(b.LanguageSupport* e) { }
+    internal static void InitializeLanguageSupport(CrtImplementationDetails.LanguageSupport* e) { }
     internal static void StoreLockObject(object value) => moduleLock = value;
     internal static object GetLockObject() => moduleLock;
     internal static void ReleaseLockObject() => moduleLock = null;

@@ -16,7 +16,7 @@ internal unsafe partial class Module1
     [FixedAddressValueType]
     internal static vc_attributes.AccessType accessWrite1;
     [FixedAddressValueType]
-    internal static b.Progress.State progressState4;
+    internal static CrtImplementationDetails.Progress.State progressState4;
     [FixedAddressValueType]
     internal static double infinityValue;
     [FixedAddressValueType]
@@ -34,13 +34,13 @@ internal unsafe partial class Module1
     [FixedAddressValueType]
     internal static vc_attributes.YesNoMaybe yesNoMaybeYes1;
     [FixedAddressValueType]
-    internal static b.Progress.State progressState2;
+    internal static CrtImplementationDetails.Progress.State progressState2;
     [FixedAddressValueType]
     internal static int nativeInitializedFlag;
     [FixedAddressValueType]
-    internal static b.Progress.State progressState1;
+    internal static CrtImplementationDetails.Progress.State progressState1;
     [FixedAddressValueType]
-    internal static b.Progress.State progressState3;
+    internal static CrtImplementationDetails.Progress.State progressState3;
     [FixedAddressValueType]
     internal static vc_attributes.AccessType accessWrite2;
     [FixedAddressValueType]
@@ -820,33 +820,33 @@ internal unsafe partial class Module1
 
     internal static void InitProgressState1()
     {
-        progressState1 = b.Progress.State.Uninitialized;
+        progressState1 = CrtImplementationDetails.Progress.State.Uninitialized;
     }
 
     internal static void InitProgressState2()
     {
-        progressState2 = b.Progress.State.Uninitialized;
+        progressState2 = CrtImplementationDetails.Progress.State.Uninitialized;
     }
 
     internal static void InitProgressState3()
     {
-        progressState3 = b.Progress.State.Uninitialized;
+        progressState3 = CrtImplementationDetails.Progress.State.Uninitialized;
     }
 
     internal static void InitProgressState4()
     {
-        progressState4 = b.Progress.State.Uninitialized;
+        progressState4 = CrtImplementationDetails.Progress.State.Uninitialized;
     }
 
     /// <summary>
     /// Layout: +0 holds the activation context handle, where -1 means none. +4 holds the activation
     /// cookie and +8 holds a GC root for an error message.
     /// </summary>
-    internal static b.ActivationContext* ActivationContextConstruct(b.ActivationContext* e)
+    internal static CrtImplementationDetails.ActivationContext* ActivationContextConstruct(CrtImplementationDetails.ActivationContext* e)
     {
         *(int*)e = -1;
         *(int*)((byte*)e + 4) = 0;
-        GcRootConstruct((f*)((byte*)e + 8));
+        GcRootConstruct((GcRoot*)((byte*)e + 8));
         return e;
     }
 
@@ -854,7 +854,7 @@ internal unsafe partial class Module1
     /// Activates only when a context handle exists. The cookie lands at +4 so Leave can deactivate
     /// it.
     /// </summary>
-    internal static void ActivationContextEnter(b.ActivationContext* e)
+    internal static void ActivationContextEnter(CrtImplementationDetails.ActivationContext* e)
     {
         uint context = *(uint*)e;
         if (context != uint.MaxValue)
@@ -863,7 +863,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ActivationContextLeave(b.ActivationContext* e)
+    internal static void ActivationContextLeave(CrtImplementationDetails.ActivationContext* e)
     {
         if (*(int*)e != -1)
         {
@@ -874,7 +874,7 @@ internal unsafe partial class Module1
                 *(int*)((byte*)e + 4) = 0;
                 if (DeactivateActCtx(0u, cookie) == 0)
                 {
-                    f* message = (f*)((byte*)e + 8);
+                    GcRoot* message = (GcRoot*)((byte*)e + 8);
                     GcRootAssign(message, "The C++ module failed to Deactivate WinSXS Activation Context.\n");
                     ThrowModuleLoadException(GcRootGet(message));
                 }
@@ -886,7 +886,7 @@ internal unsafe partial class Module1
     /// Leaves first, then releases the handle and marks the context as none, so repeated Destroy
     /// calls do nothing.
     /// </summary>
-    internal static void ActivationContextDestroy(b.ActivationContext* e)
+    internal static void ActivationContextDestroy(CrtImplementationDetails.ActivationContext* e)
     {
         if (*(int*)e != -1)
         {
@@ -897,11 +897,11 @@ internal unsafe partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal static void InitializeUninitializer(b.LanguageSupport* e)
+    internal static void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* e)
     {
         // The message is stored before registering, so a failure during registration reports this
         // text.
-        GcRootAssign((f*)e, "The C++ module failed to load during registration for the unload events.\n");
+        GcRootAssign((GcRoot*)e, "The C++ module failed to load during registration for the unload events.\n");
         RegisterModuleUninitializer(new EventHandler(DomainUnload));
     }
 
@@ -928,7 +928,7 @@ internal unsafe partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static void Cleanup(b.LanguageSupport* e, Exception innerException)
+    internal static void Cleanup(CrtImplementationDetails.LanguageSupport* e, Exception innerException)
     {
         try
         {
@@ -946,36 +946,36 @@ internal unsafe partial class Module1
 
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
-    internal static void Initialize(b.LanguageSupport* e)
+    internal static void Initialize(CrtImplementationDetails.LanguageSupport* e)
     {
         try
         {
             // The generic failure message is set before init runs, and init may replace it with a
             // more specific one. The catch blocks report whatever message is stored.
-            GcRootAssign((f*)e, "The C++ module failed to load.\n");
+            GcRootAssign((GcRoot*)e, "The C++ module failed to load.\n");
             InitializeLanguageSupport(e);
         }
         catch (Exception exception)
         {
             Cleanup(e, exception);
-            ThrowModuleLoadException(GcRootGet((f*)e), exception);
+            ThrowModuleLoadException(GcRootGet((GcRoot*)e), exception);
         }
         catch
         {
             Cleanup(e, null);
-            ThrowModuleLoadException(GcRootGet((f*)e), null);
+            ThrowModuleLoadException(GcRootGet((GcRoot*)e), null);
         }
     }
 
-    internal static b.LanguageSupport* LanguageSupportConstruct(b.LanguageSupport* e)
+    internal static CrtImplementationDetails.LanguageSupport* LanguageSupportConstruct(CrtImplementationDetails.LanguageSupport* e)
     {
-        GcRootConstruct((f*)e);
+        GcRootConstruct((GcRoot*)e);
         return e;
     }
 
-    internal static void LanguageSupportDestroy(b.LanguageSupport* e)
+    internal static void LanguageSupportDestroy(CrtImplementationDetails.LanguageSupport* e)
     {
-        GcRootDestroy((f*)e);
+        GcRootDestroy((GcRoot*)e);
     }
 
     /// <summary>
@@ -983,7 +983,7 @@ internal unsafe partial class Module1
     /// stays reachable. It must be freed with GcRootDestroy, and Get must not be called after that.
     /// </summary>
     [DebuggerStepThrough]
-    internal static f* GcRootConstruct(f* e)
+    internal static GcRoot* GcRootConstruct(GcRoot* e)
     {
         IntPtr handle = (IntPtr)GCHandle.Alloc(null);
         *(void**)e = handle.ToPointer();
@@ -991,7 +991,7 @@ internal unsafe partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal static void GcRootDestroy(f* e)
+    internal static void GcRootDestroy(GcRoot* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(void**)e);
         handle.Free();
@@ -999,14 +999,14 @@ internal unsafe partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal static f* GcRootAssign(f* e, string t)
+    internal static GcRoot* GcRootAssign(GcRoot* e, string t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(void**)e);
         handle.Target = t;
         return e;
     }
 
-    internal static string GcRootGet(f* e)
+    internal static string GcRootGet(GcRoot* e)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(void**)e);
         return (string)handle.Target;
@@ -1402,7 +1402,7 @@ internal unsafe partial class Module1
     [DebuggerStepThrough]
     internal static ModuleHandle GetThisModuleHandle()
     {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     /// <summary>
