@@ -26,8 +26,8 @@ namespace a
 }
 
 internal struct GcRoot { }
-internal struct l { }
-internal struct o { }
+internal struct _TypeDescriptor { }
+internal struct VirtualFunctionTable { }
 internal struct type_info { }
 internal struct __type_info_node { }
 internal struct _tiddata { }

@@ -110,7 +110,7 @@ internal unsafe partial class Module1
     [FixedAddressValueType]
     internal static vc_attributes.YesNoMaybe yesNoMaybeYes5;
     [FixedAddressValueType]
-    internal static l typeDescriptor;
+    internal static _TypeDescriptor typeDescriptor;
     [FixedAddressValueType]
     internal static _s__RTTICompleteObjectLocator completeObjectLocator;
     [FixedAddressValueType]
@@ -132,7 +132,7 @@ internal unsafe partial class Module1
     [FixedAddressValueType]
     internal static vc_attributes.YesNoMaybe yesNoMaybeYes6;
     [FixedAddressValueType]
-    internal static o virtualTable;
+    internal static VirtualFunctionTable virtualTable;
     [FixedAddressValueType]
     internal static _s__RTTIBaseClassDescriptor2 baseClassDescriptor;
     [FixedAddressValueType]
