@@ -3091,23 +3091,23 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Bit 0 of g selects whether the memory is also deleted after teardown. Without it, only the
+    /// Bit 0 of flags selects whether the memory is also deleted after teardown. Without it, only the
     /// teardown runs. The same rule holds for the other DeletingDestroy methods.
     /// </summary>
-    internal static void* DllLoaderDeletingDestroy(CDllLoader* e, uint g)
+    internal static void* DllLoaderDeletingDestroy(CDllLoader* e, uint flags)
     {
         DllLoaderUnload(e);
-        if ((g & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             delete(e);
         }
         return e;
     }
 
-    internal static void* ContentInfoWriterWrapperDeletingDestroy(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CContentInfoWriterWrapper* e, uint g)
+    internal static void* ContentInfoWriterWrapperDeletingDestroy(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CContentInfoWriterWrapper* e, uint flags)
     {
         ContentInfoWriterWrapperDestroy(e);
-        if ((g & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             delete(e);
         }
@@ -3182,40 +3182,40 @@ internal unsafe partial class Module1
         accessReadWrite8 = vc_attributes.AccessType.ReadWrite;
     }
 
-    internal static void* ContentInfoReaderWrapperDeletingDestroy(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CContentInfoReaderWrapper* e, uint g)
+    internal static void* ContentInfoReaderWrapperDeletingDestroy(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CContentInfoReaderWrapper* e, uint flags)
     {
         ContentInfoReaderWrapperDestroy(e);
-        if ((g & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             delete(e);
         }
         return e;
     }
 
-    internal static void* StreamInfoReaderWrapperDeletingDestroy(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CStreamInfoReaderWrapper* e, uint g)
+    internal static void* StreamInfoReaderWrapperDeletingDestroy(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CStreamInfoReaderWrapper* e, uint flags)
     {
         StreamInfoReaderWrapperDestroy(e);
-        if ((g & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             delete(e);
         }
         return e;
     }
 
-    internal static void* CPowerCheckIniDeletingDestroy(CPowerCheckIni* e, uint g)
+    internal static void* CPowerCheckIniDeletingDestroy(CPowerCheckIni* e, uint flags)
     {
         CPowerCheckIniDestroy(e);
-        if ((g & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             delete(e);
         }
         return e;
     }
 
-    internal static void* ContStreamPlayerWrapperDeletingDestroy(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CContStreamPlayerWrapper* e, uint g)
+    internal static void* ContStreamPlayerWrapperDeletingDestroy(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CContStreamPlayerWrapper* e, uint flags)
     {
         ContStreamPlayerWrapperDestroy(e);
-        if ((g & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             delete(e);
         }
