@@ -1049,14 +1049,12 @@ internal unsafe partial class Module1
 
     internal static int _atexit_m(delegate*<void> _Function)
     {
-        int result = _atexit_m_appdomain(_Function);
-        return result;
+        return _atexit_m_appdomain(_Function);
     }
 
     internal static int atexit(delegate*<void> _Function)
     {
-        int result = _atexit_m_appdomain(_Function);
-        return result;
+        return _atexit_m_appdomain(_Function);
     }
 
     /// <summary>
@@ -1202,16 +1200,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsLockInitialized()
     {
-        int initialized;
-        if (GetLockObject() == null)
-        {
-            initialized = 0;
-        }
-        else
-        {
-            initialized = 1;
-        }
-        return initialized != 0;
+        return GetLockObject() != null;
     }
 
     /// <summary>
@@ -1764,8 +1753,7 @@ internal unsafe partial class Module1
 
     internal static char* wcsrchr(char* _Str, [MarshalAs(UnmanagedType.U2)] char _Ch)
     {
-        char* found = NativeWcsrchr(_Str, _Ch);
-        return found;
+        return NativeWcsrchr(_Str, _Ch);
     }
 
     /// <summary>
@@ -1796,14 +1784,12 @@ internal unsafe partial class Module1
         {
             value = x & 65535u | 458752u | 2147483648u;
         }
-        int result = (int)value;
-        return result;
+        return (int)value;
     }
 
     internal static char* wcschr(char* _Str, [MarshalAs(UnmanagedType.U2)] char _Ch)
     {
-        char* found = NativeWcschr(_Str, _Ch);
-        return found;
+        return NativeWcschr(_Str, _Ch);
     }
 
     /// <summary>
@@ -1823,8 +1809,7 @@ internal unsafe partial class Module1
         {
             DeleteFile(wzFilePath);
         }
-        int result = 1;
-        return result;
+        return 1;
     }
 
     internal static int DeleteContElementFile(IContentInfoBase* pIContInfoB)
@@ -1839,8 +1824,7 @@ internal unsafe partial class Module1
 
     internal static int DeleteFile(char* lpFileName)
     {
-        int result = DeleteFileW(lpFileName);
-        return result;
+        return DeleteFileW(lpFileName);
     }
 
     /// <summary>
@@ -2798,8 +2782,7 @@ internal unsafe partial class Module1
     {
         memset((byte*)e + sizeof(char*), 0, 520u);
         WideCharToMultiByte(0u, 0u, *(char**)e, -1, (sbyte*)((byte*)e + sizeof(char*)), 520, null, null);
-        sbyte* converted = (sbyte*)((byte*)e + sizeof(char*));
-        return converted;
+        return (sbyte*)((byte*)e + sizeof(char*));
     }
 
     /// <summary>
@@ -2849,8 +2832,7 @@ internal unsafe partial class Module1
     internal static int CopyVendorId(a.dg* _Dest, sbyte* _Source)
     {
         // Returns the strcpy_s error when the source does not fit in 32 bytes with its terminator.
-        int result = strcpy_s((sbyte*)_Dest, 32u, _Source);
-        return result;
+        return strcpy_s((sbyte*)_Dest, 32u, _Source);
     }
 
     internal static CPowerCheckIni* CPowerCheckIniConstruct(CPowerCheckIni* e)
@@ -2880,8 +2862,7 @@ internal unsafe partial class Module1
         wcscpy((char*)playQuality, bitrateLine);
         position = position + 1;
         *(int*)((byte*)playQuality + 12) = _wtoi(position);
-        char* next = position + (wcslen(position) + 1u);
-        return next;
+        return position + (wcslen(position) + 1u);
     }
 
     /// <summary>
@@ -3123,8 +3104,7 @@ internal unsafe partial class Module1
 
     internal static int StreamInfoReaderWrapperCreate(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CStreamInfoReaderWrapper* e)
     {
-        int result = CreateStreamInfoReader(e, CLSID_StreamInfoReader_ContentInfo);
-        return result;
+        return CreateStreamInfoReader(e, CLSID_StreamInfoReader_ContentInfo);
     }
 
     internal static Lorvolin.DORTALOR.DORVORO.DORVOTIA.CStreamInfoReaderWrapper* StreamInfoReaderWrapperConstruct(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CStreamInfoReaderWrapper* e)
@@ -3136,8 +3116,7 @@ internal unsafe partial class Module1
 
     internal static int StreamInfoReaderWrapperCreate(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CStreamInfoReaderWrapper* e, _GUID guid)
     {
-        int result = CreateStreamInfoReader(e, guid);
-        return result;
+        return CreateStreamInfoReader(e, guid);
     }
 
     internal static Lorvolin.DORTALOR.DORVORO.DORVOTIA.CContentInfoReaderWrapper* ContentInfoReaderWrapperConstruct(Lorvolin.DORTALOR.DORVORO.DORVOTIA.CContentInfoReaderWrapper* e)
