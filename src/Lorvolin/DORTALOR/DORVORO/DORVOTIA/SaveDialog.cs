@@ -105,10 +105,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 			private void DisposeComponents()
 			{
 				if(components != null) {
-					IDisposable disposable = components;
-					if(disposable != null) {
-						disposable.Dispose();
-					}
+					components.Dispose();
 				}
 			}
 
@@ -133,8 +130,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 			/// </summary>
 			private void InitializeComponent()
 			{
-				System.ComponentModel.ComponentResourceManager resources = null;
-				resources  = new System.ComponentModel.ComponentResourceManager(typeof(SaveDialog));
+				System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SaveDialog));
 				this.cancelButton = new System.Windows.Forms.Button();
 				this.startButton = new System.Windows.Forms.Button();
 				this.targetFolderListComboBox = new System.Windows.Forms.ComboBox();
@@ -330,26 +326,21 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 			/// Get the MPEG2Vender ID from the registrly
 			unsafe private UInt32 GetMpeg2VenderID()
 			{
-				UInt32 result;
-				RegistryUtil regUtil = null;
-
 				// Registry util
-				regUtil = new RegistryUtil(Registry.LocalMachine);
+				RegistryUtil regUtil = new RegistryUtil(Registry.LocalMachine);
 				UInt32 MPEG2VendorID = default(UInt32);
 				if(regUtil.GetUInt32("Encode\\Mp2Enc", "VIDType", ref MPEG2VendorID)) {
-					result = MPEG2VendorID;
+					return MPEG2VendorID;
 				} else {
 					// A missing registry value gives 0.
-					result = 0;
+					return 0;
 				}
-				return result;
 			}
 			/// The background method called by background worker to save edited content
 			unsafe private void saveBackgroundWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
 			{
 				int res;
-				ExBackgroundWorker worker = null;
-				worker = sender as ExBackgroundWorker;
+				ExBackgroundWorker worker = sender as ExBackgroundWorker;
 
 				// A nonzero result is stored in endState and then thrown, so RunWorkerCompleted
 				// sees it through e.Error and shows the save failure message.
@@ -386,13 +377,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 				}
 				// The disposing of CContentInfoWriterWrapper must be after the delete of the created files
 				if(contentInfoWriterWrapper != null) {
-					CContentInfoWriterWrapper *writer = contentInfoWriterWrapper;
-					void *deleteResult;
-					if(writer != null) {
-						deleteResult = Module1.DeleteContentInfoWriter(writer, 1);
-					} else {
-						deleteResult = null;
-					}
+					Module1.DeleteContentInfoWriter(contentInfoWriterWrapper, 1);
 					contentInfoWriterWrapper = null;
 				}
 				// Closes the dialog after every outcome, including error and cancel.
@@ -592,7 +577,6 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 			/// The method associated with the form shown event
 			unsafe private void SaveDialog_Shown(object sender, System.EventArgs e)
 			{
-				string extName;
 				int i;
 				string folderpath;
 				int foldernameLength;
@@ -601,7 +585,6 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 				firstFolderName = null;
 				string tmpPath;
 				string tmpPath2 = null;
-				extName = null;
 				folderpath = null;
 				tmpPath = null;
 
@@ -625,7 +608,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 
 						//-----Select input folder to  ComboBox's target output folder
 						for(i = 0; i < folderList.Count; i++) {
-							folderpath = (string)folderList[i];
+							folderpath = folderList[i];
 							targetFolderListComboBox.Items.Add(folderpath);
 							int dire_len;
 							dire_len = folderpath.Length;
@@ -648,8 +631,6 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 								}
 							}
 						}
-						string workpath;
-						workpath = Path.GetDirectoryName(tmpPath);
 						// Shows only the last folder name of the chosen path. For example,
 						// D:\Video\Trip gives the text "Trip".
 						targetFolderTextBox.Text = Path.GetFileName(tmpPath);
