@@ -263,7 +263,6 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 				int i;
 				string path;
 				RegistryUtil regUtil = null;
-				path = null;
 
 				try {
 					folderList = new List<string>();
@@ -409,15 +408,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 					}
 					// Release
 					if(cancelMsgDlg != null) {
-						{
-							#region Dispose
-							IDisposable disposable= cancelMsgDlg;
-							if(disposable!=null)
-							{
-								disposable.Dispose();
-							}
-							#endregion
-						}
+						cancelMsgDlg.Dispose();
 						cancelMsgDlg = null;
 					}
 					// CancelAsync only requests a stop; the worker stays busy until SaveFile
@@ -442,7 +433,6 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 				char[] invalidCharList;
 				char ngIOChar;
 
-				ngIOChars = null;
 
 				includeNGChars = new char[4];
 				includeNGChars[0] = Path.AltDirectorySeparatorChar;
@@ -582,11 +572,8 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 				int foldernameLength;
 				string firstFolderName;
 				List<string> folderList = null;
-				firstFolderName = null;
 				string tmpPath;
 				string tmpPath2 = null;
-				folderpath = null;
-				tmpPath = null;
 
 				// Get the real file name from the temp file name
 				inputRealFileName = Module1.GetRealFileName(firstScene.contentInfoReaderWrapper, 0);
@@ -682,14 +669,6 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 				DirectoryInfo[] subDirectories;
 				CultureInfo currentUICulture;
 				DirectoryInfo currentDirInfo;
-				currentDirInfo = null;
-				appCultureInfo = null;
-				assemblyPath = null;
-				currentUICulture = null;
-				roCultureInfo = null;
-				subDirectories = null;
-				installedDirectories = null;
-				di = null;
 
 				try {
 					assemblyPath = Assembly.GetExecutingAssembly().Location;
@@ -746,8 +725,6 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 			{
 				string strCulture1;
 				string strCulture2;
-				strCulture1 = null;
-				strCulture2 = null;
 
 				strCulture1 = cultureInfo1.TwoLetterISOLanguageName;
 				strCulture2 = cultureInfo2.TwoLetterISOLanguageName;
