@@ -846,7 +846,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 
       switch (button.inOutButtonType)
       {
-        case InOutButton.InOutButtonType.IN:
+        case InOutButton.InOutButtonType.In:
           viewPictureBox = this.inViewPictureBox;
           time = this.CurTimeIn;
           break;
