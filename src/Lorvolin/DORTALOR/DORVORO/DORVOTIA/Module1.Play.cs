@@ -27,7 +27,7 @@ internal unsafe partial class Module1
         for (int i = 0; i < count; i++)
             next = ParseBitrate(next, qualities[i] = (_PlayQuality*)@new((nuint)sizeof(_PlayQuality)));
         qualities[count] = null;
-        *(_PlayQuality***)e = qualities;
+        e->qualities = qualities;
         return count;
     }
 }

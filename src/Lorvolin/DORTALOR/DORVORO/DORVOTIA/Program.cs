@@ -1,1 +1,1 @@
-static class Program { [System.STAThread] static int Main(string[] a) => Module1.main(a); }
+static class Program { [System.STAThread] static int Main(string[] args) => Module1.main(args); }
