@@ -322,7 +322,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 					Module1.DeleteFile(outputFilenameTCHAR.ToTCHAR());
 				}
 			}
-			/// Get the MPEG2Vender ID from the registrly
+			/// Get the MPEG2Vender ID from the registry
 			unsafe private UInt32 GetMpeg2VenderID()
 			{
 				// Registry util
@@ -466,7 +466,7 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 				}
 				return 0;
 			}
-			/// The method associated with the sart button click event
+			/// The method associated with the start button click event
 			unsafe private void startButton_Click(object sender, System.EventArgs e)
 			{
 				char ngChar = default(char);
@@ -572,8 +572,8 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 				int foldernameLength;
 				string firstFolderName;
 				List<string> folderList = null;
-				string tmpPath;
-				string tmpPath2 = null;
+				string chosenFolder;
+				string realFolderName = null;
 
 				// Get the real file name from the temp file name
 				inputRealFileName = Module1.GetRealFileName(firstScene.contentInfoReaderWrapper, 0);
@@ -587,8 +587,8 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 					folderList = GetSaveFolderList();
 					existFolderList = (folderList != null);
 					firstFolderName = System.IO.Path.GetDirectoryName(firstScene.sceneFileName);
-					tmpPath2 = System.IO.Path.GetDirectoryName(inputRealFileName);
-					tmpPath = firstFolderName;
+					realFolderName = System.IO.Path.GetDirectoryName(inputRealFileName);
+					chosenFolder = firstFolderName;
 
 					if(existFolderList) {
 						foldernameLength = 0;
@@ -605,11 +605,11 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 							if(firstFolderName.StartsWith(folderpath)==true && dire_len > foldernameLength) {
 								targetFolderListComboBox.SelectedIndex = i;
 								foldernameLength = dire_len;
-								tmpPath = firstFolderName;
-							} else if (tmpPath2.StartsWith(folderpath)==true && dire_len>foldernameLength) {
+								chosenFolder = firstFolderName;
+							} else if (realFolderName.StartsWith(folderpath)==true && dire_len>foldernameLength) {
 								targetFolderListComboBox.SelectedIndex = i;
 								foldernameLength = dire_len;
-								tmpPath = tmpPath2;
+								chosenFolder = realFolderName;
 							} else {
 								// When no list folder matches, the first entry is kept as the
 								// default.
@@ -620,18 +620,18 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 						}
 						// Shows only the last folder name of the chosen path. For example,
 						// D:\Video\Trip gives the text "Trip".
-						targetFolderTextBox.Text = Path.GetFileName(tmpPath);
+						targetFolderTextBox.Text = Path.GetFileName(chosenFolder);
 					} else {
 						// Without saved folders, the scene's own folder is shown read-only and
 						// used as the output folder.
-						targetFolderListComboBox.Items.Add(tmpPath);
+						targetFolderListComboBox.Items.Add(chosenFolder);
 						targetFolderListComboBox.SelectedIndex = 0;
 						targetFolderTextBox.Text = "";
 						label2.Text = ResTools.GetTextResource("IDS_EDT_OUTPUT_FOLDER");
 						targetFolderListComboBox.Visible = false;
 						Size newsize = new Size(targetFolderListComboBox.Width, targetFolderTextBox.Height);
 						targetFolderTextBox.Size = newsize;
-						targetFolderTextBox.Text = tmpPath;
+						targetFolderTextBox.Text = chosenFolder;
 						targetFolderTextBox.ReadOnly = true;
 						startButton.Focus();
 					}
@@ -657,11 +657,11 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 			/// Setting information for application
 			public SetResourceCulture()
 			{
-				CultureInfo roCultureInfo;
+				CultureInfo folderCultureInfo;
 				CultureInfo appCultureInfo;
 				int LoopI;
 				string assemblyPath;
-				int ires;
+				int matchedLevel;
 				DirectoryInfo di;
 				DirectoryInfo[] installedDirectories;
 				string currentDir = null;
@@ -690,17 +690,17 @@ namespace Lorvolin.DORTALOR.DORVORO.DORVOTIA
 							continue;
 						}
 
-						roCultureInfo = new CultureInfo(di.Name);
-						ires = CompareCultureInfo(currentUICulture, roCultureInfo);
+						folderCultureInfo = new CultureInfo(di.Name);
+						matchedLevel = CompareCultureInfo(currentUICulture, folderCultureInfo);
 						// A match on both language and Windows language name (2) stops the search.
 						// Otherwise the first language-only match (1) is kept.
-						if(ires == 2) {
-							appCultureInfo = roCultureInfo;
+						if(matchedLevel == 2) {
+							appCultureInfo = folderCultureInfo;
 							break;
 						} else {
-							if(ires > saveMatchedLevel) {
-								appCultureInfo = roCultureInfo;
-								saveMatchedLevel = ires;
+							if(matchedLevel > saveMatchedLevel) {
+								appCultureInfo = folderCultureInfo;
+								saveMatchedLevel = matchedLevel;
 							}
 							continue;
 						}
