@@ -2992,7 +2992,7 @@ internal unsafe partial class Module1
                         index = index + 1;
                         // The handle is parsed as a pointer-sized number (64-bit handles fit).
                         parentWindowHandle = (HWND__*)(nint)long.Parse(args[index]);
-                        // The message defaults to 1147 only if -m appeared earlier. A later -m
+                        // The message defaults to 1147 unless an earlier -m gave one. A later -m
                         // still overrides it.
                         if (notifyShowMessage == 0u)
                         {
